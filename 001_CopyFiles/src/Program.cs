@@ -1,0 +1,22 @@
+using System;
+using System.Windows.Forms;
+
+namespace CopyFiles
+{
+    /// <summary>
+    /// The hidden form's Load handler does all the work, then exits.
+    /// </summary>
+    static class Program
+    {
+        /// <summary>
+        /// The main entry point for the application.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new Form1());
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.Timers;
+
+namespace Toolbox
+{
+    public static class WebService
+    {
+        static string endPointAdress = "http://toolboxportal.example/WCFWebService";
+
+        private static TimeService.TimeServiceClient CreateTimeServiceProxy(string username, string password)
+        {
+            TimeService.TimeServiceClient timeService = new TimeService.TimeServiceClient(
+                new Elvavan.WCF.SecureHttpBinding() { Crediential = new Elvavan.WCF.SecureMessageCredential(username, password, "Elvavan") },
+                new EndpointAddress(endPointAdress + "/TimeService.svc"));
+
+            foreach (var op in timeService.Endpoint.Contract.Operations)
+            {
+                System.ServiceModel.Description.DataContractSerializerOperationBehavior dataContractBehavior = op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>();
+                dataContractBehavior.MaxItemsInObjectGraph = 100000000;
+            }
+
+            return timeService;
+        }
+        public static ToolboxService.ToolboxServiceClient CreateToolboxServiceProxy(string username, string password)
+        {
+            using (TimeService.TimeServiceClient timeService = CreateTimeServiceProxy(username, password))
+            {
+                Elvavan.WCF.SecureMessageEncoder.SetServerDateTimeUtc(timeService.GetServerTimeUtc());
+            }
+            ToolboxService.ToolboxServiceClient toolboxService = new ToolboxService.ToolboxServiceClient(
+                new Elvavan.WCF.SecureHttpBinding() { Crediential = new Elvavan.WCF.SecureMessageCredential(username, password, "Elvavan") },
+                new EndpointAddress(endPointAdress + "/ToolboxService.svc"));
+
+            foreach (var op in toolboxService.Endpoint.Contract.Operations)
+            {
+                System.ServiceModel.Description.DataContractSerializerOperationBehavior dataContractBehavior = op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>();
+                dataContractBehavior.MaxItemsInObjectGraph = 100000000;
+            }
+            return toolboxService;
+        }
+
+        public static UpdateService.UpdateServiceClient CreateUpdateServiceProxy(string username, string password)
+        {
+            using (TimeService.TimeServiceClient timeService = CreateTimeServiceProxy(username, password))
+            {
+                Elvavan.WCF.SecureMessageEncoder.SetServerDateTimeUtc(timeService.GetServerTimeUtc());
+            }
+            UpdateService.UpdateServiceClient updateProxy = new UpdateService.UpdateServiceClient(
+                new Elvavan.WCF.SecureHttpBinding() { Crediential = new Elvavan.WCF.SecureMessageCredential(username, password, "Elvavan") },
+                new EndpointAddress(endPointAdress + "/UpdateService.svc"));
+            foreach (var op in updateProxy.Endpoint.Contract.Operations)
+            {
+                System.ServiceModel.Description.DataContractSerializerOperationBehavior dataContractBehavior = op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>();
+                dataContractBehavior.MaxItemsInObjectGraph = 100000000;
+            }
+            return updateProxy;
+        }
+    }
+}

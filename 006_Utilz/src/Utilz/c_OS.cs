@@ -1,0 +1,109 @@
+using System;
+using System.Collections.Generic;
+using System.Management;
+
+
+namespace Utilz
+{
+    public static class c_OS
+    {
+        public static string OSVersion()
+        {
+            string w6431 = "";
+            ManagementObjectSearcher _Wmi_result =
+                    new ManagementObjectSearcher("SELECT Caption, Version FROM Win32_OperatingSystem");
+
+            try
+            {
+                using (ManagementObjectCollection _col = _Wmi_result.Get())
+                {
+                    foreach (ManagementObject queryObj in _col)
+                    {
+                        string[] version = queryObj["Version"].ToString().Split(new char[] { '.' });
+                        w6431 = version[0] + "." + version[1];
+                    }
+                }
+            }
+            catch
+            {
+                w6431 = Environment.OSVersion.Version.Major.ToString() + "." + Environment.OSVersion.Version.Minor.ToString();
+            }
+            return w6431;
+        }
+        public static bool isWIN7()
+        {
+            return OSVersion() == "6.1";
+        }
+        public static bool isWIN8()
+        {
+            return OSVersion() == "6.2";
+        }
+        public static bool isWIN81()
+        {
+            return OSVersion() == "6.3";
+        }
+        public static bool isWIN10()
+        {
+            return OSVersion() == "10.0";
+        }
+        public static bool isWIN11()
+        {
+            return OSVersion() == "10.0" && Environment.OSVersion.Version.Build >= 22000;
+        }
+
+        public static List<String> GetInstalledSoftwareList()
+        {
+            List<String> r = new List<String>();
+            String temp;
+            using (Microsoft.Win32.RegistryKey uninstallKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(
+            "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false))
+            {
+                foreach (String skName in uninstallKey.GetSubKeyNames())
+                {
+                    temp = uninstallKey.OpenSubKey(skName).GetValue("DisplayName") as String;
+                    if (! String.IsNullOrEmpty(temp))
+                        r.Add(temp.ToLower());
+                }
+            }
+
+            using (Microsoft.Win32.RegistryKey hklm = Microsoft.Win32.RegistryKey.OpenBaseKey(
+            Microsoft.Win32.RegistryHive.LocalMachine,
+            Microsoft.Win32.RegistryView.Registry64))
+            using (Microsoft.Win32.RegistryKey uninstallKey = hklm.OpenSubKey(
+                "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false))
+            {
+                foreach (String skName in uninstallKey.GetSubKeyNames())
+                {
+                    temp = uninstallKey.OpenSubKey(skName).GetValue("DisplayName") as String;
+                    if (!String.IsNullOrEmpty(temp))
+                        r.Add(temp.ToLower());
+                }
+            }
+
+            using (Microsoft.Win32.RegistryKey hklm = Microsoft.Win32.RegistryKey.OpenBaseKey(
+            Microsoft.Win32.RegistryHive.LocalMachine,
+            Microsoft.Win32.RegistryView.Registry32))
+            using (Microsoft.Win32.RegistryKey uninstallKey = hklm.OpenSubKey(
+                "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false))
+            {
+                foreach (String skName in uninstallKey.GetSubKeyNames())
+                {
+                    temp = uninstallKey.OpenSubKey(skName).GetValue("DisplayName") as String;
+                    if (!String.IsNullOrEmpty(temp))
+                        r.Add(temp.ToLower());
+                }
+            }
+            using (Microsoft.Win32.RegistryKey uninstallKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(
+            "SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false))
+            {
+                foreach (String skName in uninstallKey.GetSubKeyNames())
+                {
+                    temp = uninstallKey.OpenSubKey(skName).GetValue("DisplayName") as String;
+                    if (!String.IsNullOrEmpty(temp))
+                        r.Add(temp.ToLower());
+                }
+            }
+            return r;
+        }
+    }
+}
