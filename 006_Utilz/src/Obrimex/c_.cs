@@ -2,7 +2,7 @@ using System;
 using System.Net.NetworkInformation;
 using System.IO;
 
-namespace Obrimex
+namespace Utilz
 {
     /// <summary>
     /// Application-wide helpers: paths, parent folders, unique folder names, message boxes, machine

@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Text;
 
 // ReSharper disable CheckNamespace
-namespace Obrimex
+namespace Utilz
 // ReSharper restore CheckNamespace
 {
     /// <summary>
