@@ -6,8 +6,6 @@ using System.IO;
 using System.Linq;
 
 using Utilz;
-using Utilz.Dictionaries;
-using Utilz.Data;
 using TP;
 
 
@@ -24,7 +22,6 @@ using System.Runtime.CompilerServices;
 
 
 using System.Runtime.InteropServices;
-using Utilz.GUI;
 using System.Drawing.Drawing2D;
 
 namespace ToolboxGui

@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using GfxUtilz;
 using Toolbox;
 using Utilz;
 

@@ -1,4 +1,3 @@
-using GfxUtilz;
 using Toolbox;
 
 

@@ -1,5 +1,3 @@
-using TP.ToolPanels;
-using static TP.ToolPanels.TpList;
 
 namespace TP
 {

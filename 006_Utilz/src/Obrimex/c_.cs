@@ -322,7 +322,7 @@ namespace Utilz
             string NumberOfProcessors = wmiList.ValueByKey("NumberOfProcessors");
 
             Microsoft.VisualBasic.Devices.Computer MyComputer = new Microsoft.VisualBasic.Devices.Computer();
-            System.IO.DriveInfo SysDrive = new System.IO.DriveInfo("C");
+            System.IO.DriveInfo SysDrive = new System.IO.DriveInfo(Environment.OSVersion.Platform == PlatformID.Win32NT ? "C" : "/"); // no C drive outside Windows
             // Dividing by 1024 and then 1000 gives roughly megabytes: 2,048,000,000 bytes gives
             // 2000.
             string freeSpace = (SysDrive.AvailableFreeSpace / 1024 / 1000).ToString();

@@ -24,7 +24,7 @@ namespace Utilz
         /// <param name="kill">kill or just closemainwindow</param>
         public static bool KilledRunningProcess(string exename, bool kill = false)
         {
-            exename = c_.ExtractFilenameNoExtension(exename);
+            exename = c_.ExtractFilenameNoExtension(exename, false);
             bool result = false;
             foreach (var process in System.Diagnostics.Process.GetProcessesByName(exename))
             {

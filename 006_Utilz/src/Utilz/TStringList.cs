@@ -346,10 +346,10 @@ namespace Utilz
             get
             {
                 StringBuilder sb = new StringBuilder();
-                // AppendLine adds a newline after every line, including the last, so "a" and "b"
-                // give "a\r\nb\r\n".
+                // "\r\n" follows every line, including the last, so "a" and "b" give "a\r\nb\r\n"
+                // (also under Mono, where AppendLine gives "\n" that the setter does not split on).
                 foreach (string str in this)
-                    sb.AppendLine(str);
+                    sb.Append(str).Append("\r\n");
                 return sb.ToString();
             }
             set
