@@ -454,6 +454,10 @@ namespace Utilz
                     if (machineName != ".") { machineName = pc; }
                     Cpro = handleStr.PadRight(6, ' ') + " " + machineName.PadRight(10, ' ') + " : " + process.ProcessName.PadRight(30, ' ') + " - '" + process.MainWindowTitle.Trim() + "' - " + modulename + " - " + process.WorkingSet64;
                 }
+                catch (InvalidOperationException)
+                {
+                    Cpro = "";
+                }
                 finally
                 {
                     // The finally block adds a line only when it was fully built. A process that
