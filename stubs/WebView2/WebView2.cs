@@ -1,7 +1,7 @@
 // Stand-in for the Edge WebView2 runtime, which this machine lacks (Microsoft.Web.WebView2 package:
 // under Mono CoreWebView2Environment.CreateAsync throws DllNotFoundException for WebView2Loader.dll).
 // Windows builds use the real package; elsewhere this plain control takes its place. It renders
-// nothing: it keeps the address or HTML it is sent, shows it as text, and raises NavigationCompleted.
+// nothing: it keeps the address it is sent, shows it as text, and raises NavigationCompleted.
 // Only the members the project calls are here.
 using System;
 using System.IO;
@@ -32,19 +32,7 @@ namespace Microsoft.Web.WebView2.Core
 
     public class CoreWebView2
     {
-        private readonly Microsoft.Web.WebView2.WinForms.WebView2 owner;
-
-        internal CoreWebView2(Microsoft.Web.WebView2.WinForms.WebView2 owner)
-        {
-            this.owner = owner;
-        }
-
         public CoreWebView2Settings Settings { get; } = new CoreWebView2Settings();
-
-        public void NavigateToString(string htmlContent)
-        {
-            owner.NavigateToString(htmlContent);
-        }
     }
 
     public class CoreWebView2InitializationCompletedEventArgs : EventArgs
@@ -65,7 +53,7 @@ namespace Microsoft.Web.WebView2.Core
 namespace Microsoft.Web.WebView2.WinForms
 {
     /// <summary>
-    /// Shows the address (or the HTML) it was last sent in a read-only text box.
+    /// Shows the address it was last sent in a read-only text box.
     /// </summary>
     public class WebView2 : Control
     {
@@ -86,9 +74,6 @@ namespace Microsoft.Web.WebView2.WinForms
 
         public CoreWebView2 CoreWebView2 { get; private set; }
 
-        /// <summary>The last HTML sent with NavigateToString, or null after a navigation to an address.</summary>
-        public string Html { get; private set; }
-
         public Uri Source
         {
             get { return source; }
@@ -96,7 +81,6 @@ namespace Microsoft.Web.WebView2.WinForms
             {
                 if (value == null) throw new ArgumentNullException(nameof(value));
                 source = value;
-                Html = null;
                 EnsureCore();
                 Show(value.IsAbsoluteUri ? value.AbsoluteUri : value.OriginalString);
                 // A local page succeeds when its file is there; other addresses are only shown.
@@ -111,15 +95,6 @@ namespace Microsoft.Web.WebView2.WinForms
             return Task.FromResult(true);
         }
 
-        public void NavigateToString(string htmlContent)
-        {
-            EnsureCore();
-            source = new Uri("about:blank");
-            Html = htmlContent;
-            Show(htmlContent);
-            NavigationCompleted?.Invoke(this, new CoreWebView2NavigationCompletedEventArgs(true));
-        }
-
         /// <summary>
         /// There is no script engine: the script is not run, and its value is JSON null, as
         /// WebView2 returns for a script without a result.
@@ -132,7 +107,7 @@ namespace Microsoft.Web.WebView2.WinForms
         private void EnsureCore()
         {
             if (CoreWebView2 != null) return;
-            CoreWebView2 = new CoreWebView2(this);
+            CoreWebView2 = new CoreWebView2();
             CoreWebView2InitializationCompleted?.Invoke(this, new CoreWebView2InitializationCompletedEventArgs(true));
         }
 

@@ -6,9 +6,10 @@ namespace Toolbox
 {
     public static class WebService
     {
-        static string endPointAdress = "http://toolboxportal.example/WCFWebService";
+        // The appSettings key "PortalServiceAddress" of the program's .config points the client at another portal.
+        static string endPointAdress = System.Configuration.ConfigurationManager.AppSettings["PortalServiceAddress"] ?? "http://toolboxportal.example/WCFWebService";
 
-        private static TimeService.TimeServiceClient CreateTimeServiceProxy(string username, string password)
+        internal static TimeService.TimeServiceClient CreateTimeServiceProxy(string username, string password)
         {
             TimeService.TimeServiceClient timeService = new TimeService.TimeServiceClient(
                 new Elvavan.WCF.SecureHttpBinding() { Crediential = new Elvavan.WCF.SecureMessageCredential(username, password, "Elvavan") },
@@ -17,6 +18,7 @@ namespace Toolbox
             foreach (var op in timeService.Endpoint.Contract.Operations)
             {
                 System.ServiceModel.Description.DataContractSerializerOperationBehavior dataContractBehavior = op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>();
+                if (dataContractBehavior == null) op.Behaviors.Add(dataContractBehavior = new System.ServiceModel.Description.DataContractSerializerOperationBehavior(op)); // Mono puts none there
                 dataContractBehavior.MaxItemsInObjectGraph = 100000000;
             }
 
@@ -35,6 +37,7 @@ namespace Toolbox
             foreach (var op in toolboxService.Endpoint.Contract.Operations)
             {
                 System.ServiceModel.Description.DataContractSerializerOperationBehavior dataContractBehavior = op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>();
+                if (dataContractBehavior == null) op.Behaviors.Add(dataContractBehavior = new System.ServiceModel.Description.DataContractSerializerOperationBehavior(op)); // Mono puts none there
                 dataContractBehavior.MaxItemsInObjectGraph = 100000000;
             }
             return toolboxService;
@@ -52,6 +55,7 @@ namespace Toolbox
             foreach (var op in updateProxy.Endpoint.Contract.Operations)
             {
                 System.ServiceModel.Description.DataContractSerializerOperationBehavior dataContractBehavior = op.Behaviors.Find<System.ServiceModel.Description.DataContractSerializerOperationBehavior>();
+                if (dataContractBehavior == null) op.Behaviors.Add(dataContractBehavior = new System.ServiceModel.Description.DataContractSerializerOperationBehavior(op)); // Mono puts none there
                 dataContractBehavior.MaxItemsInObjectGraph = 100000000;
             }
             return updateProxy;

@@ -29,14 +29,22 @@ namespace Elvavan.WCF
 
         public override MessageVersion MessageVersion => _innerEncoder.MessageVersion;
 
+        // Streamed calls (Mono's HTTP channel makes only these) are buffered and go through the same encryption.
         public override Message ReadMessage(Stream stream, int maxSizeOfHeaders, string contentType)
         {
-            throw new NotSupportedException("Streamed communications not supported");
+            var credential = Crediential; var data = new MemoryStream(); stream.CopyTo(data);
+            var buffer = InflateAndDecrypt(new ArraySegment<byte>(data.ToArray()), _streamBuffers, DisableTimestampCheck, ref credential);
+            var message = _innerEncoder.ReadMessage(new MemoryStream(buffer.Array, buffer.Offset, buffer.Count), maxSizeOfHeaders, _innerEncoder.ContentType);
+            message.Properties.Encoder = this;
+            message.Properties[typeof(SecureMessageCredential).Name] = credential;
+            return message;
         }
 
         public override void WriteMessage(Message message, Stream stream)
         {
-            throw new NotSupportedException("Streamed communications not supported");
+            var data = new MemoryStream(); _innerEncoder.WriteMessage(message, data);
+            var buffer = DeflateAndEncrypt(GetWriteMessageCredential(), new ArraySegment<byte>(data.ToArray()), _streamBuffers, 0, CompressionSize);
+            stream.Write(buffer.Array, buffer.Offset, buffer.Count);
         }
 
         public override Message ReadMessage(ArraySegment<byte> buffer, BufferManager bufferManager, string contentType)
@@ -146,6 +154,8 @@ namespace Elvavan.WCF
         }
 
         private readonly MessageEncoder _innerEncoder;
+
+        private static readonly BufferManager _streamBuffers = BufferManager.CreateBufferManager(0, int.MaxValue);
 
         private static readonly string _contentType = "application/soap+wlbin";
         #endregion
