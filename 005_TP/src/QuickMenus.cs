@@ -60,7 +60,7 @@ namespace TP
             
         }
 
-        public void SaveMenuFil(string MenuFile)
+        public void SaveMenuFil(string MenuFile = "")
         {
             TStringlist qlist = new TStringlist();
 

@@ -91,7 +91,7 @@ namespace Utilz
         /// </summary>
         public static void CoverControl(Control control)
         {
-            if (control == null || control.Parent == null || covers.ContainsKey(control)) return;
+            if (control == null || covers.ContainsKey(control)) return;
             if (control.Width <= 0 || control.Height <= 0) return;
 
             Bitmap bmp = new Bitmap(control.Width, control.Height);
@@ -105,15 +105,14 @@ namespace Utilz
                 using (Graphics g = Graphics.FromImage(bmp)) g.Clear(control.BackColor);
             }
 
+            //Laid inside the control, so it works for any container (a TabPage's parent takes only TabPages)
             PictureBox cover = new PictureBox
             {
-                Bounds = control.Bounds,
                 Image = bmp,
-                Anchor = control.Anchor,
-                Dock = control.Dock
+                Dock = DockStyle.Fill
             };
             covers.Add(control, cover);
-            control.Parent.Controls.Add(cover);
+            control.Controls.Add(cover);
             cover.BringToFront();
             cover.Refresh();
         }
