@@ -99,10 +99,15 @@ namespace Tests
             Assert.True(Toolboxen.InstallTool(Toolboxen.FindToolInfo(FreeGuid, Toolboxen.ToolsAvailable), false));
 
             Toolboxen.DownloadMessages(Toolboxen.ToolsInstalled);
-            Assert.Equal("Ny vejledning", Toolboxen.FindToolInfo(FreeGuid, Toolboxen.ToolsInstalled).Notifications.Single().message);
-            // The repaint reads the tools again: the message stays.
+            ToolMessage message = Toolboxen.FindToolInfo(FreeGuid, Toolboxen.ToolsInstalled).Notifications.Single();
+            Assert.Equal("Ny vejledning", message.message);
+
+            // A message read stays read when the messages come again, and the repaint reads it from disk.
+            message.check = true;
+            new ToolsXMLReader().writeMessageXML(message, message.xmlMessagePath);
+            Toolboxen.DownloadMessages(Toolboxen.ToolsInstalled);
             Toolboxen.InitToolboxInfo("", "", true, true);
-            Assert.Single(Toolboxen.FindToolInfo(FreeGuid, Toolboxen.ToolsInstalled).Notifications, m => m.type == "Message");
+            Assert.True(Toolboxen.FindToolInfo(FreeGuid, Toolboxen.ToolsInstalled).Notifications.Single(m => m.type == "Message").check);
         }
 
         [Fact]
@@ -153,7 +158,7 @@ namespace Tests
             Assert.Contains("ingen licens", File.ReadAllText(ToolBoxFolders.Logs + "ToolboxLog.txt"));
 
             string error = "";
-            Assert.False(Toolboxen.ValidateTicket(ref paid, true, ref error));
+            Assert.False(Toolboxen.ValidateTicket(ref paid, false, ref error));
             Assert.Contains("Betalt", error);
         }
     }

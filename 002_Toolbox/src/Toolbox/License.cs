@@ -19,7 +19,7 @@ namespace Toolbox
         {
             try
             {
-                XmlDocument doc = new XmlDocument();
+                XmlDocument doc = new XmlDocument { PreserveWhitespace = true };
                 doc.Load(path);
                 XmlElement tool = doc.DocumentElement?["tool"];
                 if (tool == null)
@@ -44,7 +44,7 @@ namespace Toolbox
         {
             try
             {
-                XmlDocument doc = new XmlDocument();
+                XmlDocument doc = new XmlDocument { PreserveWhitespace = true };
                 doc.Load(path);
                 XmlElement tool = doc.DocumentElement?["tool"];
                 string signature = doc.DocumentElement?.GetAttribute("signature") ?? "";

@@ -153,8 +153,8 @@ namespace Utilz
 
             success = this.Download(this.WWWAdress, this.localFile);
 
-            _downloadInProgress = false;
             _downloadSucces = success;
+            _downloadInProgress = false;
         }
 
         /// <summary>
