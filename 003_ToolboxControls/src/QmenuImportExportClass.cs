@@ -133,14 +133,14 @@ namespace ToolboxControls
                         }
                         if (Append)
                         {
-   							if (qmenuTxt.StringCollection.IndexOf(tinfo.toolGUID) < 0)
+   							if (qmenuTxt.IndexOf(tinfo.toolGUID) < 0)
                             {
-                                qmenuTxt.StringCollection.Add(tinfo.toolGUID);
+                                qmenuTxt.Add(tinfo.toolGUID);
                             }
                         }
                         else
                         {
-                            qmenuTxt.StringCollection.Add(tinfo.toolGUID);
+                            qmenuTxt.Add(tinfo.toolGUID);
                         }
                         toolInfo_ = null;
                     }
@@ -151,19 +151,19 @@ namespace ToolboxControls
                 {
                     tempQmenuTxt.LoadFromFile(TempQmenuFilenName);
                     int index = 0;
-                    foreach (string str in tempQmenuTxt.StringCollection)
+                    foreach (string str in tempQmenuTxt.Cast<string>().ToList())
                     {
-                        if (qmenuTxt.StringCollection.IndexOf(str) <= -1)
+                        if (qmenuTxt.IndexOf(str) <= -1)
                         {
-                            index = tempQmenuTxt.StringCollection.IndexOf(str);
+                            index = tempQmenuTxt.IndexOf(str);
                             tempQmenuTxt.Lines(index, "");
                         }
                     }
-                    foreach (string str in qmenuTxt.StringCollection)
+                    foreach (string str in qmenuTxt)
                     {
-                        if (tempQmenuTxt.StringCollection.IndexOf(str) <= -1)
+                        if (tempQmenuTxt.IndexOf(str) <= -1)
                         {
-                            tempQmenuTxt.StringCollection.Add(str);
+                            tempQmenuTxt.Add(str);
                         }
                     }
                     qmenuTxt.Text = tempQmenuTxt.Text;
@@ -183,7 +183,7 @@ namespace ToolboxControls
             clearQMenuTempFolder();
 
             //Denne funktion ændrer liste over evt. verktøjer som skal installeres hvis der ønskes en test af om alle verktøjer er installeret.
-            ResultList.StringCollection.Clear();
+            ResultList.Clear();
             ImportList.Clear();
 
             qmenunavn = "";
@@ -194,7 +194,7 @@ namespace ToolboxControls
             TStringlist qmenuTxt = new TStringlist();
             qmenuTxt.LoadFromFile(TempFolderName + "Menu.nil");
 
-            string qmenunavnStr1 = qmenuTxt.ValueByKey("Menufilename");
+            string qmenunavnStr1 = qmenuTxt.ValueByKey("Menufilename", "");
             if (qmenunavnStr1 != "" && IsPlainFileName(qmenunavnStr1))
             {
                 qmenunavn = qmenunavnStr1;
@@ -226,7 +226,7 @@ namespace ToolboxControls
                     }
                     else
                     {
-                        ResultList.StringCollection.Add(file + " Kunne ikke indlæses..");
+                        ResultList.Add(file + " Kunne ikke indlæses..");
                         toolsstatusok = false;
                     }
                 }

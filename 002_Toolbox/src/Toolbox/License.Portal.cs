@@ -13,6 +13,7 @@ namespace Toolbox
         /// </summary>
         public static bool PortalUserValid(string user, string code)
         {
+            using var portalCall = WebService.WithoutSynchronizationContext();
             string fuldtnavn = "";
             string kundenavn = "";
             try

@@ -16,6 +16,7 @@ namespace Toolbox
         /// </summary>
         public static bool UploadLog()
         {
+            using var portalCall = WebService.WithoutSynchronizationContext();
             if (!ToolboxSettings.UploadLoggingAccepted || !File.Exists(ToolBoxFile.AppUseLogFile))
                 return false;
             try

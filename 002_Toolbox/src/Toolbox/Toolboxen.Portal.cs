@@ -132,6 +132,7 @@ namespace Toolbox
         /// </summary>
         public static List<DTOFileHash> GetToolboxUpdatesList()
         {
+            using var portalCall = WebService.WithoutSynchronizationContext();
             List<DTOFileHash> updates = new List<DTOFileHash>();
             try
             {
@@ -158,6 +159,7 @@ namespace Toolbox
         /// </summary>
         public static bool DownloadToolBoxUpdates(List<DTOFileHash> files)
         {
+            using var portalCall = WebService.WithoutSynchronizationContext();
             try
             {
                 if (Directory.Exists(ToolBoxFolders.ToolboxUpdates))
@@ -228,6 +230,7 @@ namespace Toolbox
         /// </summary>
         public static bool DownloadTicket(ToolInfo tool, bool trial, ref string error)
         {
+            using var portalCall = WebService.WithoutSynchronizationContext();
             try
             {
                 string ticket;

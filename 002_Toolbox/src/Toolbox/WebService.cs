@@ -1,5 +1,7 @@
+using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
+using System.Threading;
 using System.Timers;
 
 namespace Toolbox
@@ -8,6 +10,24 @@ namespace Toolbox
     {
         // The appSettings key "PortalServiceAddress" of the program's .config points the client at another portal.
         static string endPointAdress = System.Configuration.ConfigurationManager.AppSettings["PortalServiceAddress"] ?? "http://toolboxportal.example/WCFWebService";
+
+        /// <summary>
+        /// Mono's HTTP channel ends a refused call through the caller's SynchronizationContext, which on the
+        /// window's thread is blocked in that very call: portal calls run without it until the scope is disposed.
+        /// </summary>
+        internal static IDisposable WithoutSynchronizationContext()
+        {
+            SynchronizationContext context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            return new ContextRestore(context);
+        }
+
+        private sealed class ContextRestore : IDisposable
+        {
+            private readonly SynchronizationContext context;
+            public ContextRestore(SynchronizationContext context) { this.context = context; }
+            public void Dispose() { SynchronizationContext.SetSynchronizationContext(context); }
+        }
 
         internal static TimeService.TimeServiceClient CreateTimeServiceProxy(string username, string password)
         {
