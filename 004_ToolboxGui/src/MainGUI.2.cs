@@ -494,6 +494,9 @@ namespace ToolboxGui
                         // The application exits even when the updater file is missing; the message
                         // above is only shown briefly.
                         Application.Exit();
+                        // Under Mono an Application.DoEvents after Exit swallows the quit message and the
+                        // program keeps running, so nothing after Exit runs.
+                        return;
 
                     }
                     else
@@ -786,7 +789,7 @@ namespace ToolboxGui
         #endregion
 
         #region UpdateQuickmenu
-        void UpdateFromQMenu(string QmenuFilename)
+        void UpdateFromQMenu(string QmenuFilename = "")
         {
             // The current menu is saved before another one is loaded, so unsaved changes are kept.
             quickMenu.SaveMenuFil("");

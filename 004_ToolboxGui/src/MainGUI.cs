@@ -276,7 +276,7 @@ namespace ToolboxGui
                 Task x = Task.Run(() =>
                 {
                     HttpDownload http1 = new HttpDownload();
-                    http1.WWWAdress = "8.8.8.8";
+                    http1.WWWAdress = System.Configuration.ConfigurationManager.AppSettings["OnlineCheckAddress"] ?? "8.8.8.8";
                     isOnline = http1.isOnline;
                     http1 = null;
 
@@ -705,6 +705,11 @@ namespace ToolboxGui
                             //Opdatering
                             InfoBox.SetText("Leder efter opdateringer!");
 
+                            // The lookup after _opdaterToolbox goes by GUID in ToolsInstalled, so
+                            // the GUID is read before that call, and before the combo change below
+                            // (with the tool list shown it clears the slider's selection).
+                            string tGUID = toolPanelSliderAvailable.SelectedTool.toolGUID;
+
                             // Keep this order. The quick menus are re-initialised between the two
                             // UpdateFromQMenu calls, and the combo text is then set to
                             // "Installed".
@@ -719,9 +724,6 @@ namespace ToolboxGui
                             comboBoxQuickMenus.Text = "Installed";
                             SendMessageQuickmenu("toolboxupdate");
 
-                            // The lookup after _opdaterToolbox goes by GUID in ToolsInstalled, so
-                            // the GUID is read before that call.
-                            string tGUID = toolPanelSliderAvailable.SelectedTool.toolGUID;
                             _opdaterToolbox();
 
 
