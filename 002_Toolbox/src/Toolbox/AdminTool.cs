@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Utilz;
 
 namespace Toolbox
 {
@@ -23,7 +24,7 @@ namespace Toolbox
             if (type != "Extern-HTML")
             {
                 name = Directory.Exists(fileOrFolderOrName)
-                    ? new DirectoryInfo(fileOrFolderOrName.TrimEnd('\\', '/')).Name
+                    ? new DirectoryInfo(fileOrFolderOrName.RemoveTrailingSlash()).Name
                     : Path.GetFileNameWithoutExtension(fileOrFolderOrName);
             }
             if (name == "")
@@ -64,9 +65,8 @@ namespace Toolbox
         /// </summary>
         public bool CreateToolsFolder(ref ToolInfo toolInfo, string folder)
         {
-            string name = toolInfo.rootFolder != "" ? new DirectoryInfo(toolInfo.rootFolder.TrimEnd('\\', '/')).Name : toolInfo.toolName;
-            foreach (char c in Path.GetInvalidFileNameChars())
-                name = name.Replace(c, '_');
+            string name = toolInfo.rootFolder != "" ? new DirectoryInfo(toolInfo.rootFolder.RemoveTrailingSlash()).Name : toolInfo.toolName;
+            name = name.MakeValidFileName('_');
             if (name.Trim() == "")
                 name = toolInfo.toolGUID;
 
@@ -129,7 +129,7 @@ namespace Toolbox
                 large = Toolboxen.DefaultUserAppImageLarge;
             }
 
-            string images = tool.rootFolder.TrimEnd('\\', '/') + ToolFolders.images;
+            string images = tool.rootFolder.RemoveTrailingSlash() + ToolFolders.images;
             bool changed = false;
             if (tool.imageSmall == "" || !File.Exists(images + tool.imageSmall))
             {

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Xml;
+using Utilz;
 
 namespace Toolbox
 {
@@ -54,7 +55,7 @@ namespace Toolbox
         {
             if (toolXMLPath == "")
             {
-                toolXMLPath = rootFolder.TrimEnd('\\', '/') + ToolFile.xmlfile;
+                toolXMLPath = rootFolder.RemoveTrailingSlash() + ToolFile.xmlfile;
             }
             Directory.CreateDirectory(Path.GetDirectoryName(toolXMLPath));
             new ToolsXMLReader().writeToolXML(this, toolXMLPath);

@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using Microsoft.Web.WebView2.WinForms;
+using Utilz;
 
 namespace Toolbox
 {
@@ -34,7 +35,7 @@ namespace Toolbox
                     .Replace("{copyright}", Encode(tool.copyright))
                     .Replace("{toolGUID}", Encode(tool.toolGUID))
                     .Replace("{tutorialLink}", Encode(tool.tutorialLink))
-                    .Replace("{imageLarge}", FileUri(tool.rootFolder.TrimEnd('\\', '/') + ToolFolders.images + tool.imageLarge))
+                    .Replace("{imageLarge}", FileUri(tool.rootFolder.RemoveTrailingSlash() + ToolFolders.images + tool.imageLarge))
                     .Replace("{appDescription}", tool.appDescription ?? "");
 
                 string page = ToolBoxFolders.HTML + "ToolHTML.htm";
@@ -55,8 +56,8 @@ namespace Toolbox
         {
             if (installed == null || available == null)
                 return false;
-            string from = available.rootFolder.TrimEnd('\\', '/') + ToolFolders.HTML;
-            string to = installed.rootFolder.TrimEnd('\\', '/') + ToolFolders.HTML;
+            string from = available.rootFolder.RemoveTrailingSlash() + ToolFolders.HTML;
+            string to = installed.rootFolder.RemoveTrailingSlash() + ToolFolders.HTML;
             return Utilz.c_Directory.DirectoryCopy(from, to, true, "*", "*", true, false);
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Utilz;
 
 namespace Toolbox
 {
@@ -142,7 +143,7 @@ namespace Toolbox
         {
             foreach (string sub in new[] { ToolFolders.notificationMessages, ToolFolders.notificationUpdates })
             {
-                string folder = tool.rootFolder.TrimEnd('\\', '/') + sub;
+                string folder = tool.rootFolder.RemoveTrailingSlash() + sub;
                 if (!Directory.Exists(folder))
                     continue;
                 foreach (string file in Directory.GetFiles(folder, "*.xml"))
@@ -236,7 +237,7 @@ namespace Toolbox
             try
             {
                 Directory.CreateDirectory(ToolBoxFolders.installedTools);
-                target = Utilz.c_.GetUniqFolderName(ToolBoxFolders.installedTools, new DirectoryInfo(tool.rootFolder.TrimEnd('\\', '/')).Name);
+                target = Utilz.c_.GetUniqFolderName(ToolBoxFolders.installedTools, new DirectoryInfo(tool.rootFolder.RemoveTrailingSlash()).Name);
                 if (!Utilz.c_Directory.DirectoryCopy(tool.rootFolder, target, true, "*", "*", true, false))
                     throw new IOException("Kopiering til " + target + " fejlede");
 
@@ -276,7 +277,7 @@ namespace Toolbox
                 InstallDate = DateTime.Now,
                 InstallFileMD5 = tool.MD5HashExeFile,
                 toolName = tool.toolName,
-                toolFolderName = new DirectoryInfo(tool.rootFolder.TrimEnd('\\', '/')).Name,
+                toolFolderName = new DirectoryInfo(tool.rootFolder.RemoveTrailingSlash()).Name,
                 toolXML_path = tool.toolXMLPath,
                 installed = true
             });
@@ -327,7 +328,7 @@ namespace Toolbox
             try
             {
                 Utilz.c_Directory.RemoveWriteProtect(installed.rootFolder, false);
-                if (!Utilz.c_Directory.DirectoryCopy(available.rootFolder, installed.rootFolder.TrimEnd('\\', '/'), true, "*", "*", true, false))
+                if (!Utilz.c_Directory.DirectoryCopy(available.rootFolder, installed.rootFolder.RemoveTrailingSlash(), true, "*", "*", true, false))
                     throw new IOException("Kopiering fra " + available.rootFolder + " fejlede");
 
                 ToolInfo updated = new ToolsXMLReader().readToolXML(installed.toolXMLPath);
@@ -361,7 +362,7 @@ namespace Toolbox
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return false;
 
-            string folder = installed.rootFolder.TrimEnd('\\', '/');
+            string folder = installed.rootFolder.RemoveTrailingSlash();
             try
             {
                 if (Directory.Exists(folder))

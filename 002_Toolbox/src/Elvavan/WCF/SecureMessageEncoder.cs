@@ -32,7 +32,9 @@ namespace Elvavan.WCF
         // Streamed calls (Mono's HTTP channel makes only these) are buffered and go through the same encryption.
         public override Message ReadMessage(Stream stream, int maxSizeOfHeaders, string contentType)
         {
-            var credential = Crediential; var data = new MemoryStream(); stream.CopyTo(data);
+            var credential = Crediential;
+            var data = new MemoryStream();
+            stream.CopyTo(data);
             var buffer = InflateAndDecrypt(new ArraySegment<byte>(data.ToArray()), _streamBuffers, DisableTimestampCheck, ref credential);
             var message = _innerEncoder.ReadMessage(new MemoryStream(buffer.Array, buffer.Offset, buffer.Count), maxSizeOfHeaders, _innerEncoder.ContentType);
             message.Properties.Encoder = this;
@@ -42,7 +44,8 @@ namespace Elvavan.WCF
 
         public override void WriteMessage(Message message, Stream stream)
         {
-            var data = new MemoryStream(); _innerEncoder.WriteMessage(message, data);
+            var data = new MemoryStream();
+            _innerEncoder.WriteMessage(message, data);
             var buffer = DeflateAndEncrypt(GetWriteMessageCredential(), new ArraySegment<byte>(data.ToArray()), _streamBuffers, 0, CompressionSize);
             stream.Write(buffer.Array, buffer.Offset, buffer.Count);
         }
