@@ -214,11 +214,12 @@ namespace Tests
                 endPoint.SetValue(null, portal.ServiceAddress);
                 try
                 {
+                    // Two input boxes: the user name, then the masked password.
                     Func<string, Action<Form>> login = kode => form =>
                     {
-                        Get<TextBox>(form, "textBoxBruger").Text = "bruger";
-                        Get<TextBox>(form, "textBoxKode").Text = kode;
-                        Click(form, "Login");
+                        TextBox box = form.Controls.OfType<TextBox>().Single();
+                        box.Text = box.UseSystemPasswordChar ? kode : "bruger";
+                        Click(form, "OK");
                     };
                     bool ok = true;
                     List<string> boxes = Run(() => ok = ToolboxControl.PortalLogin("EnviPortal", ref pipe), login("forkert"));

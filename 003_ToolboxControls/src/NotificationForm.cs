@@ -41,27 +41,16 @@ namespace ToolboxControls
             if (autoHide) HideFormx(ms);
         }
 
-        public void SetText(string text)
-        {
-            SetText(text, false);
-        }
-
         /// <summary>
-        /// Skifter teksten. Med opdater tegnes boksen med det samme, så teksten ses mens arbejdet fortsætter.
+        /// Skifter teksten (og overskriften, når den gives). Med opdater tegnes boksen med det samme, så teksten ses mens arbejdet fortsætter.
         /// </summary>
-        public void SetText(string text, bool opdater)
+        public void SetText(string text, bool opdater = false, string caption = null)
         {
             if (!UseNotificationForm) return;
+            if (caption != null) Text = caption;
             labelText.Text = text;
             labelText.Refresh();
             if (opdater) Application.DoEvents();
-        }
-
-        public void SetText(string text, bool opdater, string caption)
-        {
-            if (!UseNotificationForm) return;
-            Text = caption;
-            SetText(text, opdater);
         }
 
         /// <summary>

@@ -19,8 +19,6 @@ namespace ToolboxControls
         /// </summary>
         public static bool startClientProgram(ToolInfo tool, NotificationForm infoBox, ref NamedPipeCommunicationControl pipeControl)
         {
-            if (tool == null) return false;
-
             bool egetTool = !tool.nativeTool && !tool.interntTool;
             if (!tool.Free && !egetTool)
             {
@@ -70,8 +68,6 @@ namespace ToolboxControls
         /// </summary>
         public static bool RenameTool(ref ToolInfo tool)
         {
-            if (tool == null) return false;
-
             string navn = tool.toolName;
             if (Controlz.InputBox("Omdøb", "Angiv nyt navn", ref navn, true) == DialogResult.OK && navn.Trim() != "")
             {
@@ -87,12 +83,23 @@ namespace ToolboxControls
         /// </summary>
         public static void VisEgenskaber(ToolInfo tool)
         {
-            if (tool == null) return;
-
-            using (FormEgenskaber form = new FormEgenskaber(tool))
-            {
-                form.ShowDialog();
-            }
+            c_.Info("I", "Navn: " + tool.toolName
+                + "\nVersion: " + tool.version
+                + "\nType: " + tool.toolType
+                + "\nGUID: " + tool.toolGUID
+                + "\nCopyright: " + tool.copyright
+                + "\nKontakt: " + tool.contacts
+                + "\nBeskrivelse: " + tool.appDescription
+                + "\nMappe: " + tool.rootFolder
+                + "\nProgramfil: " + tool.executeFile
+                + "\nEgen fil / adresse: " + tool.notNativeExecuteFile
+                + "\nVejledning: " + tool.tutorialLink
+                + "\nTilgængelig for: " + tool.availableTo
+                + "\nElvaVan tool: " + (tool.nativeTool ? "Ja" : "Nej")
+                + "\nInternt tool: " + (tool.interntTool ? "Ja" : "Nej")
+                + "\nGratis: " + (tool.Free ? "Ja" : "Nej")
+                + "\nTrial: " + (tool.Trial ? "Ja" : "Nej")
+                + "\nInstalleret: " + (tool.installed ? "Ja" : "Nej"), "Egenskaber - " + tool.toolName);
         }
 
         /// <summary>
@@ -100,40 +107,40 @@ namespace ToolboxControls
         /// </summary>
         public static bool PortalLogin(string name, ref NamedPipeCommunicationControl pipeControl)
         {
-            using (FormPortalLogin login = new FormPortalLogin(name, Toolboxen.PortalBruger))
+            string bruger = Toolboxen.PortalBruger;
+            string kode = "";
+            if (Controlz.InputBox(name, "Brugernavn", ref bruger, true) != DialogResult.OK
+                || Controlz.InputBox(name, "Adgangskode", ref kode, true, true) != DialogResult.OK)
+                return false;
+            bruger = bruger.Trim();
+
+            bool ok = false;
+            try
             {
-                if (login.ShowDialog() != DialogResult.OK) return false;
-
-                string bruger = login.Bruger;
-                string kode = login.Kode;
-                bool ok = false;
-                try
-                {
-                    ok = License.PortalUserValid(bruger, kode);
-                }
-                catch (Exception ex)
-                {
-                    ToolboxLog.LogToolBoxError(c_.Log_Exception("PortalLogin", ex, ""), ToolboxLog.LogType.Error);
-                }
-
-                if (!ok)
-                {
-                    c_.Info("W", "Login mislykkedes.\n\nBrugernavn eller adgangskode er forkert, eller portalen kan ikke nås.", name);
-                    return false;
-                }
-
-                Toolboxen.PortalBruger = bruger;
-                Toolboxen.PortalKode = kode;
-                ToolboxSettings.PortalLogin = true;
-                ToolboxSettings.LastLogin = DateTime.Now;
-                Toolboxen.SaveToolboxXML();
-
-                // MainGUI/QuickMenu dekrypterer med dagens dato som nøgle.
-                string dagsNøgle = DateTime.Now.Date.ToString();
-                pipeControl.SendMessage("portalbruger:" + EncDec.Encrypt(bruger, dagsNøgle));
-                pipeControl.SendMessage("portalkode:" + EncDec.Encrypt(kode, dagsNøgle));
-                return true;
+                ok = License.PortalUserValid(bruger, kode);
             }
+            catch (Exception ex)
+            {
+                ToolboxLog.LogToolBoxError(c_.Log_Exception("PortalLogin", ex, ""), ToolboxLog.LogType.Error);
+            }
+
+            if (!ok)
+            {
+                c_.Info("W", "Login mislykkedes.\n\nBrugernavn eller adgangskode er forkert, eller portalen kan ikke nås.", name);
+                return false;
+            }
+
+            Toolboxen.PortalBruger = bruger;
+            Toolboxen.PortalKode = kode;
+            ToolboxSettings.PortalLogin = true;
+            ToolboxSettings.LastLogin = DateTime.Now;
+            Toolboxen.SaveToolboxXML();
+
+            // MainGUI/QuickMenu dekrypterer med dagens dato som nøgle.
+            string dagsNøgle = DateTime.Now.Date.ToString();
+            pipeControl.SendMessage("portalbruger:" + EncDec.Encrypt(bruger, dagsNøgle));
+            pipeControl.SendMessage("portalkode:" + EncDec.Encrypt(kode, dagsNøgle));
+            return true;
         }
 
         /// <summary>
@@ -141,8 +148,6 @@ namespace ToolboxControls
         /// </summary>
         public static void DownloadNewToken(NotificationForm infoBox, ToolInfo tool)
         {
-            if (tool == null) return;
-
             infoBox.SetText("Henter licens til " + tool.toolName, true);
             string error = "";
             if (Toolboxen.DownloadTicket(tool, false, ref error))

@@ -22,7 +22,7 @@ namespace TP
             get { return _toolTip; }
             set
             {
-                _toolTip = value ?? "";
+                _toolTip = value;
                 toolTip1.SetToolTip(notificationPictureBox, _toolTip);
             }
         }
@@ -39,17 +39,14 @@ namespace TP
         public void init(List<ToolMessage> list, List<Image> _icons)
         {
             animation_timer.Stop();
-            notificationList = list ?? new List<ToolMessage>();
-            icons = _icons ?? new List<Image>();
+            notificationList = list;
+            icons = _icons;
             iconIndex = 0;
-
-            if (icons.Count > 0)
-                notificationPictureBox.Image = icons[0];
+            notificationPictureBox.Image = icons[0];
 
             bool show = notificationList.Count > 0;
             Visible = show;
-            // Only animates when there is more than one frame to show.
-            if (show && icons.Count > 1)
+            if (show)
                 animation_timer.Start();
             notificationPictureBox.Invalidate();
         }

@@ -28,8 +28,8 @@ namespace Utilz
         }
 
         /// <summary>
-        /// Copies every public field and readable property of <paramref name="source"/> to the
-        /// writable field/property of the same name and type in <paramref name="target"/> (shallow copy).
+        /// Copies every public field of <paramref name="source"/> to the field of the same name
+        /// and type in <paramref name="target"/> (shallow copy).
         /// Returns false when source or target is null.
         /// </summary>
         public static bool objectCopyTo(object source, object target)
@@ -44,15 +44,6 @@ namespace Utilz
                 FieldInfo tf = targetType.GetField(sf.Name, BindingFlags.Public | BindingFlags.Instance);
                 if (tf != null && !tf.IsInitOnly && tf.FieldType.IsAssignableFrom(sf.FieldType))
                     tf.SetValue(target, sf.GetValue(source));
-            }
-
-            foreach (PropertyInfo sp in sourceType.GetProperties(BindingFlags.Public | BindingFlags.Instance))
-            {
-                if (!sp.CanRead || sp.GetIndexParameters().Length > 0) continue;
-                PropertyInfo tp = targetType.GetProperty(sp.Name, BindingFlags.Public | BindingFlags.Instance);
-                if (tp != null && tp.CanWrite && tp.GetSetMethod() != null && tp.GetIndexParameters().Length == 0
-                    && tp.PropertyType.IsAssignableFrom(sp.PropertyType))
-                    tp.SetValue(target, sp.GetValue(source, null), null);
             }
             return true;
         }

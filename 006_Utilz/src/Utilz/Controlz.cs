@@ -91,7 +91,7 @@ namespace Utilz
         /// </summary>
         public static void CoverControl(Control control)
         {
-            if (control == null || covers.ContainsKey(control)) return;
+            if (covers.ContainsKey(control)) return;
             if (control.Width <= 0 || control.Height <= 0) return;
 
             Bitmap bmp = new Bitmap(control.Width, control.Height);
@@ -120,7 +120,7 @@ namespace Utilz
         public static void CoverRemove(Control control)
         {
             PictureBox cover;
-            if (control == null || !covers.TryGetValue(control, out cover)) return;
+            if (!covers.TryGetValue(control, out cover)) return;
             covers.Remove(control);
             cover.Parent?.Controls.Remove(cover);
             cover.Image?.Dispose();

@@ -22,7 +22,7 @@ namespace Utilz
         /// </summary>
         public static string Encrypt(string clearText, string Password)
         {
-            byte[] clearBytes = Encoding.UTF8.GetBytes(clearText ?? "");
+            byte[] clearBytes = Encoding.UTF8.GetBytes(clearText);
             return Convert.ToBase64String(Encrypt(clearBytes, Password));
         }
 
@@ -112,7 +112,7 @@ namespace Utilz
 
         private static void DeriveKeys(string Password, out byte[] encKey, out byte[] macKey)
         {
-            using (Rfc2898DeriveBytes pdb = new Rfc2898DeriveBytes(Password ?? "", c_.saltByte(), Iterations))
+            using (Rfc2898DeriveBytes pdb = new Rfc2898DeriveBytes(Password, c_.saltByte(), Iterations))
             {
                 encKey = pdb.GetBytes(32);
                 macKey = pdb.GetBytes(32);

@@ -25,7 +25,6 @@ namespace Utilz
         /// </summary>
         public static string GetQuotedText(this string text, char open, char close)
         {
-            if (string.IsNullOrEmpty(text)) return "";
             int start = text.IndexOf(open);
             if (start < 0) return "";
             int end = text.IndexOf(close, start + 1);
@@ -35,7 +34,7 @@ namespace Utilz
 
         public static bool FileExists(this string filename)
         {
-            return !string.IsNullOrEmpty(filename) && File.Exists(filename);
+            return File.Exists(filename);
         }
 
         /// <summary>
@@ -53,7 +52,6 @@ namespace Utilz
         /// </summary>
         public static string MakeValidFileName(this string name, char replaceChar, bool trim = false)
         {
-            if (name == null) return "";
             StringBuilder sb = new StringBuilder(name.Length);
             foreach (char c in name)
                 sb.Append(InvalidFileNameChars.Contains(c) ? replaceChar : c);
@@ -89,12 +87,11 @@ namespace Utilz
         /// </summary>
         public static string OnNewLine(this string text, int lines)
         {
-            return new string('\n', Math.Max(0, lines)) + text;
+            return new string('\n', lines) + text;
         }
 
         public static bool IsValidEmail(this string email)
         {
-            if (string.IsNullOrWhiteSpace(email)) return false;
             return Regex.IsMatch(email.Trim(), @"^[^@\s]+@[^@\s]+\.[^@\s.]{2,}$");
         }
 
@@ -103,7 +100,6 @@ namespace Utilz
         /// </summary>
         public static string RemoveTrailingSlash(this string path)
         {
-            if (path == null) return "";
             return path.TrimEnd('\\', '/');
         }
 

@@ -56,11 +56,10 @@ namespace Utilz
         }
 
         /// <summary>
-        /// Volume serial number of a drive ("C" or "C:"), "" when unknown
+        /// Volume serial number of a drive ("C"), "" when unknown
         /// </summary>
         public static string GetHDDSerialNumber(string drive)
         {
-            drive = (drive ?? "").TrimEnd(':', '\\');
             TStringlist serial = GetWMIInfo("Win32_LogicalDisk where DeviceID='" + drive + ":'", "VolumeSerialNumber");
             return serial.Count > 0 ? serial[0].Trim() : "";
         }

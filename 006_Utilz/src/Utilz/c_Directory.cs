@@ -15,7 +15,6 @@ namespace Utilz
         /// </summary>
         public static bool RemoveWriteProtect(string folder, bool delete, string filter = "*.*")
         {
-            if (!Directory.Exists(folder)) return false;
             bool result = true;
             string[] files;
             try

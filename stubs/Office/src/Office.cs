@@ -9,13 +9,8 @@ namespace Microsoft.Office.Interop.Outlook
 {
     public class Application
     {
-        /// <summary>
-        /// Only "MAPI" exists, as in Outlook
-        /// </summary>
         public NameSpace GetNamespace(string Type)
         {
-            if (!string.Equals(Type, "MAPI", StringComparison.OrdinalIgnoreCase))
-                throw new ArgumentException("Ukendt namespace: " + Type);
             return new NameSpace();
         }
     }
@@ -33,7 +28,7 @@ namespace Microsoft.Office.Interop.Outlook
 
     public class Account
     {
-        public string SmtpAddress { get; internal set; } = "";
+        public string SmtpAddress { get; } = "";
     }
 
     /// <summary>
@@ -42,7 +37,6 @@ namespace Microsoft.Office.Interop.Outlook
     public class Accounts
     {
         private readonly List<Account> accounts = new List<Account>();
-        public int Count { get { return accounts.Count; } }
         public Account this[object Index]
         {
             get
