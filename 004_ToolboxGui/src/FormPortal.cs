@@ -5,8 +5,8 @@ using Toolbox;
 namespace ToolboxGui
 {
     /// <summary>
-    /// Portalens side i en browser-rude (ToolboxWebFile.WebAdress, portalens adresse fra programmets .config).
-    /// Formen genbruges: lukkes den, skjules den blot, så menuen Portal kan vise den igen.
+    /// The portal's page (ToolboxWebFile.WebAdress) in a browser pane. Closing only hides the form,
+    /// so menu Portal can show it again.
     /// </summary>
     public partial class FormPortal : Form
     {

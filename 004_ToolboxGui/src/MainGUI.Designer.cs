@@ -214,7 +214,6 @@ namespace ToolboxGui
             this.mainMenuStrip.Name = "mainMenuStrip";
             this.mainMenuStrip.Size = new System.Drawing.Size(1280, 24);
             this.mainMenuStrip.TabIndex = 0;
-            this.mainMenuStrip.Text = "mainMenuStrip";
             this.mainMenuStrip.ItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.mainMenuStrip_ItemClicked);
             // 
             // filerToolStripMenuItem
@@ -492,7 +491,6 @@ namespace ToolboxGui
             // tSSLVersion
             // 
             this.tSSLVersion.Name = "tSSLVersion";
-            this.tSSLVersion.Text = "Version";
             // 
             // panelTop
             // 
@@ -552,7 +550,6 @@ namespace ToolboxGui
             this.pictureBox1.Location = new System.Drawing.Point(0, 0);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(40, 40);
-            this.pictureBox1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.pictureBox1.TabIndex = 0;
             this.pictureBox1.TabStop = false;
             this.pictureBox1.Click += new System.EventHandler(this.pictureBox1_Click);
@@ -605,14 +602,12 @@ namespace ToolboxGui
             this.pictureLoginPointer.Location = new System.Drawing.Point(408, 4);
             this.pictureLoginPointer.Name = "pictureLoginPointer";
             this.pictureLoginPointer.Size = new System.Drawing.Size(32, 32);
-            this.pictureLoginPointer.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.pictureLoginPointer.TabIndex = 2;
             this.pictureLoginPointer.TabStop = false;
             this.pictureLoginPointer.Visible = false;
             // 
             // button11
             // 
-            this.button11.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.button11.Location = new System.Drawing.Point(444, 2);
             this.button11.Name = "button11";
             this.button11.Size = new System.Drawing.Size(72, 36);
@@ -1042,7 +1037,6 @@ namespace ToolboxGui
             this.cbToolTypeFilter.Name = "cbToolTypeFilter";
             this.cbToolTypeFilter.Size = new System.Drawing.Size(200, 21);
             this.cbToolTypeFilter.TabIndex = 0;
-            this.toolTip1.SetToolTip(this.cbToolTypeFilter, "Type");
             this.cbToolTypeFilter.SelectedIndexChanged += new System.EventHandler(this.cbToolTypeFilter_SelectedIndexChanged);
             // 
             // cbNativeToolFilter
@@ -1056,7 +1050,6 @@ namespace ToolboxGui
             this.cbNativeToolFilter.Name = "cbNativeToolFilter";
             this.cbNativeToolFilter.Size = new System.Drawing.Size(200, 21);
             this.cbNativeToolFilter.TabIndex = 1;
-            this.toolTip1.SetToolTip(this.cbNativeToolFilter, "Art");
             this.cbNativeToolFilter.SelectedIndexChanged += new System.EventHandler(this.cbNativeToolFilter_SelectedIndexChanged);
             // 
             // tbToolNameFilter
@@ -1065,7 +1058,6 @@ namespace ToolboxGui
             this.tbToolNameFilter.Name = "tbToolNameFilter";
             this.tbToolNameFilter.Size = new System.Drawing.Size(406, 20);
             this.tbToolNameFilter.TabIndex = 2;
-            this.toolTip1.SetToolTip(this.tbToolNameFilter, "Navn");
             this.tbToolNameFilter.TextChanged += new System.EventHandler(this.textBox1_TextChanged);
             this.tbToolNameFilter.KeyUp += new System.Windows.Forms.KeyEventHandler(this.tbToolNameFilter_KeyUp);
             // 
@@ -1213,7 +1205,6 @@ namespace ToolboxGui
             this.butOpdaterBox.Size = new System.Drawing.Size(110, 34);
             this.butOpdaterBox.TabIndex = 0;
             this.butOpdaterBox.Text = "Opdater";
-            this.toolTip1.SetToolTip(this.butOpdaterBox, "Opdater indholdet i Toolboxen");
             this.butOpdaterBox.UseVisualStyleBackColor = true;
             this.butOpdaterBox.Click += new System.EventHandler(this.butOpdaterBox_Click);
             // 
@@ -1234,7 +1225,6 @@ namespace ToolboxGui
             this.button4.Size = new System.Drawing.Size(90, 34);
             this.button4.TabIndex = 0;
             this.button4.Text = "Kontakt";
-            this.toolTip1.SetToolTip(this.button4, "Kontakt om valgte tool");
             this.button4.UseVisualStyleBackColor = true;
             this.button4.Click += new System.EventHandler(this.button4_Click);
             // 

@@ -37,9 +37,6 @@ namespace Microsoft.Web.WebView2.Core
 
     public class CoreWebView2InitializationCompletedEventArgs : EventArgs
     {
-        public CoreWebView2InitializationCompletedEventArgs(bool isSuccess) { IsSuccess = isSuccess; }
-
-        public bool IsSuccess { get; private set; }
     }
 
     public class CoreWebView2NavigationCompletedEventArgs : EventArgs
@@ -79,7 +76,6 @@ namespace Microsoft.Web.WebView2.WinForms
             get { return source; }
             set
             {
-                if (value == null) throw new ArgumentNullException(nameof(value));
                 source = value;
                 EnsureCore();
                 Show(value.IsAbsoluteUri ? value.AbsoluteUri : value.OriginalString);
@@ -108,7 +104,7 @@ namespace Microsoft.Web.WebView2.WinForms
         {
             if (CoreWebView2 != null) return;
             CoreWebView2 = new CoreWebView2();
-            CoreWebView2InitializationCompleted?.Invoke(this, new CoreWebView2InitializationCompletedEventArgs(true));
+            CoreWebView2InitializationCompleted?.Invoke(this, new CoreWebView2InitializationCompletedEventArgs());
         }
 
         private void Show(string text)

@@ -13,8 +13,6 @@ namespace ToolboxGui.Properties {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
-        private static global::System.Globalization.CultureInfo resourceCulture;
-        
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal Resources() {
         }
@@ -34,25 +32,11 @@ namespace ToolboxGui.Properties {
         }
         
         /// <summary>
-        ///   Overrides the current thread's CurrentUICulture property for all
-        ///   resource lookups using this strongly typed resource class.
-        /// </summary>
-        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
-        internal static global::System.Globalization.CultureInfo Culture {
-            get {
-                return resourceCulture;
-            }
-            set {
-                resourceCulture = value;
-            }
-        }
-        
-        /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
         internal static System.Drawing.Bitmap animated_hand_image_0009 {
             get {
-                object obj = ResourceManager.GetObject("animated_hand_image_0009", resourceCulture);
+                object obj = ResourceManager.GetObject("animated_hand_image_0009");
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -62,7 +46,7 @@ namespace ToolboxGui.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap animated_magician_image_0024 {
             get {
-                object obj = ResourceManager.GetObject("animated_magician_image_0024", resourceCulture);
+                object obj = ResourceManager.GetObject("animated_magician_image_0024");
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -72,7 +56,7 @@ namespace ToolboxGui.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap animated_religion_image_0231 {
             get {
-                object obj = ResourceManager.GetObject("animated_religion_image_0231", resourceCulture);
+                object obj = ResourceManager.GetObject("animated_religion_image_0231");
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -82,7 +66,7 @@ namespace ToolboxGui.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap Elite20Soldier {
             get {
-                object obj = ResourceManager.GetObject("Elite20Soldier", resourceCulture);
+                object obj = ResourceManager.GetObject("Elite20Soldier");
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -92,7 +76,7 @@ namespace ToolboxGui.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap explosion_animation_1 {
             get {
-                object obj = ResourceManager.GetObject("explosion_animation_1", resourceCulture);
+                object obj = ResourceManager.GetObject("explosion_animation_1");
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -102,7 +86,7 @@ namespace ToolboxGui.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap image_918196 {
             get {
-                object obj = ResourceManager.GetObject("image_918196", resourceCulture);
+                object obj = ResourceManager.GetObject("image_918196");
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -112,7 +96,7 @@ namespace ToolboxGui.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap _lock {
             get {
-                object obj = ResourceManager.GetObject("lock", resourceCulture);
+                object obj = ResourceManager.GetObject("lock");
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -122,7 +106,7 @@ namespace ToolboxGui.Properties {
         /// </summary>
         internal static System.Drawing.Bitmap world_32 {
             get {
-                object obj = ResourceManager.GetObject("world_32", resourceCulture);
+                object obj = ResourceManager.GetObject("world_32");
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
