@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -13,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Toolboxen.exe: the main window as Program creates it (jobs 2, 5, 11, 12, 19).</summary>
+    /// <summary>Toolboxen.exe: the main window as Program creates it (jobs 2, 5, 10, 11, 12, 19).</summary>
     [Collection("ToolBoxData")]
     public class GuiTests : IDisposable
     {
@@ -156,10 +157,11 @@ namespace Tests
         }
 
         [Fact]
-        public void QuickMenuIsMadeFilledFromTheToolListByDragAndEmptiedAgain()
+        public void QuickMenuIsMadeFilledFromTheToolListByDragReorderedAndEmptiedAgain()
         {
             MakeTool(ToolBoxFolders.installedTools, "Alfa", "a-1");
             MakeTool(ToolBoxFolders.installedTools, "Beta", "b-1");
+            MakeTool(ToolBoxFolders.installedTools, "Gamma", "c-1");
             Start();
             var menuSlider = Field<ToolPanelSlider>("QuickMtoolPanelSlider");
             var list = Field<CheckedListBox>("checkedListBox1");
@@ -170,26 +172,34 @@ namespace Tests
             Assert.Empty(File.ReadAllLines(Menu("Test")).Where(l => l != ""));
             Assert.Equal(new[] { "En menu med dette navn findes allerede..!" }, Answer(() => Call("button8_Click", null, EventArgs.Empty), "Test"));
 
-            // Ticking Beta in the tool list puts it in the menu.
-            Assert.Equal(2, list.Items.Count);
+            // Ticking Beta and Gamma in the tool list puts them in the menu.
+            Assert.Equal(3, list.Items.Count);
             list.SetItemChecked(1, true);
+            list.SetItemChecked(2, true);
             Call("checkedListBox1_MouseUp", list, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-            Assert.Equal(new[] { "b-1" }, File.ReadAllLines(Menu("Test")).Where(l => l != ""));
+            Assert.Equal(new[] { "b-1", "c-1" }, File.ReadAllLines(Menu("Test")).Where(l => l != ""));
 
             // Alfa dragged from the installed slider onto the menu slider, outside its panels, is added.
             Call("QuickMtoolPanelSlider_DragDrop", menuSlider, new DragEventArgs(new DataObject("a-1"), 0, -10000, -10000, DragDropEffects.Copy, DragDropEffects.Copy));
-            Assert.Equal(new[] { "b-1", "a-1" }, File.ReadAllLines(Menu("Test")).Where(l => l != ""));
-            Assert.Equal(new[] { true, true }, Enumerable.Range(0, 2).Select(list.GetItemChecked));
+            Assert.Equal(new[] { "b-1", "c-1", "a-1" }, File.ReadAllLines(Menu("Test")).Where(l => l != ""));
+            Assert.Equal(new[] { true, true, true }, Enumerable.Range(0, 3).Select(list.GetItemChecked));
+
+            // Alfa dropped onto Beta's tile moves in front of it: the file keeps the order the slider shows.
+            Control beta = menuSlider.flowLayout_pnl.Controls[0];
+            Point drop = menuSlider.PointToScreen(new Point(beta.Left + menuSlider.flowLayout_pnl.Left + 1, beta.Top + menuSlider.flowLayout_pnl.Top + 1));
+            Call("QuickMtoolPanelSlider_DragDrop", menuSlider, new DragEventArgs(new DataObject("a-1"), 0, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move));
+            Assert.Equal(new[] { "a-1", "b-1", "c-1" }, menuSlider.flowLayout_pnl.Controls.Cast<ToolPanel>().Select(t => t.tool.toolGUID));
+            Assert.Equal(new[] { "a-1", "b-1", "c-1" }, File.ReadAllLines(Menu("Test")).Where(l => l != ""));
 
             // "Fjern fra menu" on the panel under the mouse.
             menuSlider.MouseEnterTool = menuSlider.ToolsList.First(t => t.toolGUID == "b-1");
             Call("toolStripMenuItem1_Click", null, EventArgs.Empty);
-            Assert.Equal(new[] { "a-1" }, File.ReadAllLines(Menu("Test")).Where(l => l != ""));
-            Assert.Equal(new[] { "Alfa" }, menuSlider.ToolsList.Select(t => t.toolName));
+            Assert.Equal(new[] { "a-1", "c-1" }, File.ReadAllLines(Menu("Test")).Where(l => l != ""));
+            Assert.Equal(new[] { "Alfa", "Gamma" }, menuSlider.ToolsList.Select(t => t.toolName));
         }
 
         [Fact]
-        public void FreeToolIsInstalledFromTheAvailableListWhileTheToolListIsShown()
+        public void FreeToolIsInstalledFromTheAvailableListWhileTheToolListIsShownAndDeletedAgain()
         {
             MakeTool(ToolBoxFolders.availableTools, "Gratis", "g-1");
             Start();
@@ -204,6 +214,17 @@ namespace Tests
             Assert.True(File.Exists(ToolBoxFolders.installedTools + "Gratis\\Gratis.exe"));
             Assert.Equal(new[] { "Gratis" }, Installed());
             Assert.Equal(new[] { "g-1" }, File.ReadAllLines(Menu("Installed")).Where(l => l != ""));
+
+            // Slet on the tile clicked in the installed slider: the last tool goes, and its tile with it.
+            var installed = Field<ToolPanelSlider>("toolPanelSliderInstalled");
+            panel = installed.flowLayout_pnl.Controls.Cast<ToolPanel>().Single();
+            installed.OnToolPanelClickedEvent(panel, new ToolBoxEventArgs { toolInfo = panel.tool, toolPanel = panel });
+            boxes = Answer(() => Call("butSletTool_Click", null, EventArgs.Empty));
+
+            Assert.Equal(new[] { "Vil du fjerne Gratis fra Toolboxen?" }, boxes);
+            Assert.False(Directory.Exists(ToolBoxFolders.installedTools + "Gratis"));
+            Assert.Empty(Installed());
+            Assert.Empty(installed.flowLayout_pnl.Controls);
         }
 
         [Fact]

@@ -216,16 +216,5 @@ namespace Tests
             Assert.Equal("<html><style>h1{}</style><h1>Side 1.0</h1><b>Beskrivelse</b></html>", File.ReadAllText(page));
             Assert.Equal("", Toolboxen.StyleHtml(tool, false, ToolBoxFolders.HTML + "none.tmp"));
         }
-
-        [Fact]
-        public void QuickMenuSwapExchangesTwoTools()
-        {
-            var tools = new List<ToolInfo> { new ToolInfo { toolName = "A" }, new ToolInfo { toolName = "B" }, new ToolInfo { toolName = "C" } };
-
-            Toolboxen.ToolInfoSwap(tools, 0, 2);
-            Toolboxen.ToolInfoSwap(tools, -1, 1);
-
-            Assert.Equal(new[] { "C", "B", "A" }, tools.Select(t => t.toolName));
-        }
     }
 }

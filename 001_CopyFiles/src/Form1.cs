@@ -40,11 +40,11 @@ namespace CopyFiles
             string appnameQM = "QuickMenu";
 
             // Clear env by closing Toolbox apps
-            while (Process.GetProcessesByName(appnameIntra).Count() > 0 || Process.GetProcessesByName(appnameQM).Count() > 0)
+            while (RunningProcesses(appnameIntra).Count() > 0 || RunningProcesses(appnameQM).Count() > 0)
             {
                 // The loop has no retry limit and ends only when no process of either name
                 // remains.
-                if (Process.GetProcessesByName(appnameIntra).Count() > 0)
+                if (RunningProcesses(appnameIntra).Count() > 0)
                 {
                     // Tries CloseMainWindow first and uses Kill only if a process is still there
                     // after the wait. A Kill that throws reaches the catch in Form1_Load, and the
@@ -55,7 +55,7 @@ namespace CopyFiles
                         KilledRunningProcess(appnameIntra, true);
                     }
                 }
-                if (Process.GetProcessesByName(appnameQM).Count() > 0)
+                if (RunningProcesses(appnameQM).Count() > 0)
                 {
                     bool CloseOK = KilledRunningProcess(appnameQM);
                     if (!CloseOK)
@@ -67,9 +67,9 @@ namespace CopyFiles
                 // Are apps still open?
                 string shutdown = "";
                 // The user is asked only after both close and kill have left a process running.
-                if (Process.GetProcessesByName(appnameIntra).Count() > 0)
+                if (RunningProcesses(appnameIntra).Count() > 0)
                     shutdown = shutdown + appnameIntra + " (Filer/Exit)";
-                if (Process.GetProcessesByName(appnameQM).Count() > 0)
+                if (RunningProcesses(appnameQM).Count() > 0)
                 {
                     if (shutdown.Length > 0)
                     {
@@ -125,7 +125,7 @@ namespace CopyFiles
             bool KillInstance = false;
 
             // get the running instances
-            Process[] localByName = Process.GetProcessesByName(exename);
+            Process[] localByName = RunningProcesses(exename);
             foreach (Process p in localByName)
             {
                 if (kill)
@@ -144,7 +144,7 @@ namespace CopyFiles
             }
 
             // If still not closed - report failure
-            if (Process.GetProcessesByName(exename).GetLength(0) > 0)
+            if (RunningProcesses(exename).GetLength(0) > 0)
             {
                 return false;
             }
@@ -152,6 +152,28 @@ namespace CopyFiles
             {
                 return true;
             }
+        }
+
+        /// <summary>
+        /// The running copies of an app, by process name and, as Mono lists every program it runs as
+        /// mono / mono-sgen, by the .exe that such a process's command line (Linux's /proc) runs.
+        /// </summary>
+        private static Process[] RunningProcesses(string exename)
+        {
+            var found = Process.GetProcessesByName(exename).ToList();
+            foreach (Process p in Process.GetProcessesByName("mono").Concat(Process.GetProcessesByName("mono-sgen")))
+            {
+                try
+                {
+                    if (File.ReadAllText("/proc/" + p.Id + "/cmdline").Split('\0').Any(a => Path.GetFileName(a).Equals(exename + ".exe", StringComparison.OrdinalIgnoreCase)))
+                        found.Add(p);
+                }
+                catch (Exception)
+                {
+                    // The process has gone, or there is no /proc.
+                }
+            }
+            return found.ToArray();
         }
 
         /// <summary>

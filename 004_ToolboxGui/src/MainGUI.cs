@@ -601,35 +601,28 @@ namespace ToolboxGui
 
             UpdateToolMenu(false);
 
-            // Each slider is rebuilt only when its list is non-empty. An empty list leaves that
-            // slider showing its previous ToolsList.
-            if (Toolbox.Toolboxen.ToolsAvailable.Count > 0)
-            {
-                markInstalledTools(Toolbox.Toolboxen.ToolsAvailable, Toolbox.Toolboxen.ToolsInstalled);
+            // Both sliders are rebuilt each time, so an empty list leaves its slider empty.
+            markInstalledTools(Toolbox.Toolboxen.ToolsAvailable, Toolbox.Toolboxen.ToolsInstalled);
 
-                // Entries with an empty GUID are left out. Descending on a bool puts installed
-                // tools first, and LINQ ordering is stable: available A(no), B(yes), C(yes)
-                // becomes B, C, A.
-                toolPanelSliderAvailable.ToolsList = Toolboxen.ToolsAvailable
-                    .Where(x => x.toolGUID != "")
-                    .OrderByDescending(x => x.installed)
-                    .ToList();
+            // Entries with an empty GUID are left out. Descending on a bool puts installed
+            // tools first, and LINQ ordering is stable: available A(no), B(yes), C(yes)
+            // becomes B, C, A.
+            toolPanelSliderAvailable.ToolsList = Toolboxen.ToolsAvailable
+                .Where(x => x.toolGUID != "")
+                .OrderByDescending(x => x.installed)
+                .ToList();
 
-                toolPanelSliderAvailable.vertical = true;
-                toolPanelSliderAvailable.init();
-            }
+            toolPanelSliderAvailable.vertical = true;
+            toolPanelSliderAvailable.init();
 
-            if (Toolbox.Toolboxen.ToolsInstalled.Count > 0)
-            {
-                // The filter has to run before the filter boxes are filled and before the slider
-                // takes FiltreretToolsInstalled.
-                FiltrerInstalledTools();
-                SetFilterBoxValues();
-                toolPanelSliderInstalled.ToolsList = FiltreretToolsInstalled;
-                toolPanelSliderInstalled.vertical = true;
-                toolPanelSliderInstalled.notificationOn = true;
-                toolPanelSliderInstalled.init();
-            }
+            // The filter has to run before the filter boxes are filled and before the slider
+            // takes FiltreretToolsInstalled.
+            FiltrerInstalledTools();
+            SetFilterBoxValues();
+            toolPanelSliderInstalled.ToolsList = FiltreretToolsInstalled;
+            toolPanelSliderInstalled.vertical = true;
+            toolPanelSliderInstalled.notificationOn = true;
+            toolPanelSliderInstalled.init();
 
             toolStripStatusLabel1.Text = "-";
             Controlz.CoverRemove(tabPageInstalled);

@@ -25,11 +25,12 @@ namespace ToolboxGui
             {
                 using (ThreadExceptionDialog dialog = new ThreadExceptionDialog(e.Exception))
                 {
+                    // Set before the dialog shows: under Mono, Quit calls Application.Exit itself before ShowDialog returns.
+                    RestartOrExit = true;
                     if (dialog.ShowDialog() == DialogResult.Abort)
-                    {
-                        RestartOrExit = true;
                         Application.Exit();
-                    }
+                    else
+                        RestartOrExit = false;
                 }
             };
             Application.Run(new MainGUI());

@@ -178,13 +178,16 @@ namespace Toolbox
                                       string.Equals(t.notNativeExecuteFile, toolGUID, StringComparison.OrdinalIgnoreCase));
         }
 
+        /// <summary>
+        /// Moves the tool at index1 to index2, as SetChildIndex moves its tile on the quick-menu slider.
+        /// </summary>
         public static void ToolInfoSwap(List<ToolInfo> tools, int index1, int index2)
         {
             if (tools == null || index1 < 0 || index2 < 0 || index1 >= tools.Count || index2 >= tools.Count)
                 return;
             ToolInfo tool = tools[index1];
-            tools[index1] = tools[index2];
-            tools[index2] = tool;
+            tools.RemoveAt(index1);
+            tools.Insert(index2, tool);
         }
 
         /// <summary>
