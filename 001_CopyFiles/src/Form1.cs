@@ -82,6 +82,8 @@ namespace CopyFiles
                         MessageBox.Show(appnameIntra + " og " + appnameQM + " skal opdateres. " + Environment.NewLine + "Luk: " + shutdown, "ToolBox opdatering", MessageBoxButtons.OK);
                     }
                 }
+                else if (shutdown.Length > 0)
+                    MessageBox.Show(appnameIntra + " skal opdateres. " + Environment.NewLine + "Luk: " + shutdown, "ToolBox opdatering", MessageBoxButtons.OK);
             }
 
             this.Cursor = Cursors.WaitCursor;
