@@ -197,6 +197,13 @@ namespace Tests
             string[] menu = File.ReadAllLines(ToolBoxFolders.quickMenus + "Tegninger.qmenu");
             Assert.Contains(tool.toolGUID, menu);
             Assert.DoesNotContain("slettet-tool", menu);
+
+            // Appended to another menu, that menu keeps its own tools.
+            File.WriteAllText(ToolBoxFolders.quickMenus + "Andet.qmenu", "andet-tool\r\n");
+            Assert.True(import.ImportQMenu(import.ImportList, "Andet", true));
+            menu = File.ReadAllLines(ToolBoxFolders.quickMenus + "Andet.qmenu");
+            Assert.Contains("andet-tool", menu);
+            Assert.Contains(tool.toolGUID, menu);
         }
 
         [Fact]

@@ -107,11 +107,11 @@ namespace ToolboxControls
                     QMenuFilNavn += ".qmenu";
                 }
 
-                string TempQmenuFilenName = ToolBoxFolders.TempQmenuZip + QMenuFilNavn;
+                string TempQmenuFilenName = ToolBoxFolders.TempQmenuZip + Qmenunavn;
 
-                if (Append && File.Exists(ToolBoxFolders.quickMenus + Qmenunavn))
+                if (Append && File.Exists(ToolBoxFolders.quickMenus + QMenuFilNavn))
                 {
-                    qmenuTxt.LoadFromFile(ToolBoxFolders.quickMenus + Qmenunavn);
+                    qmenuTxt.LoadFromFile(ToolBoxFolders.quickMenus + QMenuFilNavn);
                 }
 
                 foreach (ToolInfo tinfo in importlist)

@@ -406,7 +406,8 @@ namespace Toolbox
             settings.Indent = true;
             settings.IndentChars = ("  ");
 
-            using (XmlWriter xmlwriter = XmlWriter.Create(path, settings))
+            var xmlData = new MemoryStream();
+            using (XmlWriter xmlwriter = XmlWriter.Create(xmlData, settings))
             {
                 try
                 {
@@ -482,8 +483,10 @@ namespace Toolbox
                 catch (Exception ex)
                 {
                     ToolboxLog.LogToolBoxError(Utilz.c_.Log_Exception("WriteToolboxXML", ex, ""), ToolboxLog.LogType.Error);
+                    return;
                 }
             }
+            File.WriteAllBytes(path, xmlData.ToArray());
         }
         public ToolMessage readMessageXML(string path)
         {

@@ -122,7 +122,11 @@ namespace Elvavan.WCF
                 {
                     using (var deflateStream = new DeflateStream(memoryStream, CompressionMode.Decompress, true))
                     {
-                        deflateStream.Read(outputBuffer, dataOffset, dataLength);
+                        int read = 0, count;
+                        while (read < dataLength && (count = deflateStream.Read(outputBuffer, dataOffset + read, dataLength - read)) > 0)
+                        {
+                            read += count;
+                        }
                     }
                 }
                 else
