@@ -107,6 +107,7 @@ namespace Tests
             slider.init();
             Assert.Single(slider.flowLayout_pnl.Controls);
             Assert.Null(slider.SelectedTool);
+            Assert.True(panels.All(p => p.IsDisposed)); // the earlier tiles are disposed
         }
 
         [Fact]

@@ -226,7 +226,7 @@ namespace ToolboxGui
             webBrowserEdge.CoreWebView2.Settings.IsPasswordAutosaveEnabled = false;
 
         }
-        private void MainGUI_Load(object sender, EventArgs e)
+        private async void MainGUI_Load(object sender, EventArgs e)
         {
 
             // A blank setting falls back to "11000" before it is written to the registry.
@@ -384,9 +384,9 @@ namespace ToolboxGui
                         if (responce == DialogResult.Yes)
                         {
                             // MicrosoftPressent must fill bugreportEmail and bugreportUser before
-                            // they are copied into the settings. This runs on a pool thread, so
-                            // the form does not wait for it.
-                            Task.Run(() =>
+                            // they are copied into the settings. This runs on a pool thread, and
+                            // the form goes on with the contact details once it has ended.
+                            await Task.Run(() =>
                             {
                                 Utilz.StartUp.MicrosoftPressent();
                                 ToolboxSettings.KontaktEmail = Utilz.c_.bugreportEmail;
@@ -429,6 +429,7 @@ namespace ToolboxGui
                             tn.Visible = true;
                             tn.ShowBalloonTip(5000, "Toolbox Kontaktinfo", "Angiv Navn og Email adresse under opsætning", ToolTipIcon.Info);
                             FormSetting.ShowDialog();
+                            tn.Dispose();
 
                         }
                     }

@@ -807,7 +807,7 @@ namespace ToolboxGui
                 var l = Utilz.WMIX.GetWMIInfo("Win32_Product where name like 'Microsoft .NET Framework%'", "Version");
                 foreach (string s in l)
                 {
-                    if (s.Contains(MinVersion))
+                    if (Version.TryParse(s, out Version version) && version >= new Version(MinVersion))
                     {
                         Toolboxen.DOTNETPresent = true;
                     }
@@ -842,14 +842,13 @@ namespace ToolboxGui
                         downloader.WWWAdress = "http://intra.toolvendor.example";
                         if (downloader.isOnline)
                         {
-                            if (webBrowserEdge.CoreWebView2 != null)
+                            Utilz.c_.Delay(1500);
+                            // WebView2 may only be read on the form's thread.
+                            Marshall(delegate
                             {
-                                Utilz.c_.Delay(1500);
-                                Marshall(delegate
-                                {
+                                if (webBrowserEdge.CoreWebView2 != null)
                                     NavigateWebBrowser(new Uri("http://intra.toolvendor.example"));
-                                });
-                            }
+                            });
                         }
                     });
                 }

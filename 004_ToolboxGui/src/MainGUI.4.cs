@@ -82,6 +82,7 @@ namespace ToolboxGui
                 if (iekey != null && iekey.GetValueNames().ToList().Contains(appName))
                 {
                     var currVal = iekey.GetValue(appName);
+                    iekey.Dispose();
                     // Reads as (currVal == null) == true. A present value that differs from val is
                     // rewritten, and an equal one is left as is.
                     if (currVal == null == true || Convert.ToInt32(currVal) != val)
@@ -90,6 +91,7 @@ namespace ToolboxGui
                         // which also opens an existing key for writing.
                         var newkey = key.CreateSubKey(root + @"\" + subKey);
                         newkey.SetValue(appName, val, RegistryValueKind.DWord);
+                        newkey.Dispose();
                         return true;
                     }
                     else
@@ -97,10 +99,12 @@ namespace ToolboxGui
                         return true;
                     }
                 }
+                iekey?.Dispose();
                 // create the key
                 var ieKeyNew = key.CreateSubKey(root + @"\" + subKey);
                 // now set its value to what we want
                 ieKeyNew.SetValue(appName, val, RegistryValueKind.DWord);
+                ieKeyNew.Dispose();
                 return true;
             }
             catch (Exception ex)
@@ -128,6 +132,7 @@ namespace ToolboxGui
                 if (ie != null)
                 {
                     object o = ie.GetValue(valueName);
+                    ie.Dispose();
                     if (o != null)
                     {
                         if (o.ToString().StartsWith("11."))     //<-- 11.789
@@ -162,9 +167,9 @@ namespace ToolboxGui
 
         private void copyUpdateHTMLToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The tool with this GUID must be installed, since tlInst.toolGUID is read directly.
+            // When the tool with this GUID is not installed, nothing is found and nothing copied.
             ToolInfo tlInst = Toolboxen.FindToolInfo("22c598ea-726f-4632-8467-fe9775c7d3ac", Toolboxen.ToolsInstalled);
-            ToolInfo tlAvail = Toolboxen.FindToolInfo(tlInst.toolGUID, Toolboxen.ToolsAvailable);
+            ToolInfo tlAvail = Toolboxen.FindToolInfo(tlInst?.toolGUID, Toolboxen.ToolsAvailable);
             Toolboxen.CopyUpdateHTML(tlInst, tlAvail);
         }
 
@@ -244,11 +249,10 @@ namespace ToolboxGui
                         //Process
                         var proc = new Process();
                         proc.StartInfo = psi;
-                        // Start does not wait for the batch to finish; only the fixed delay
-                        // separates it from the deletion.
+                        // The batch file is deleted only when the batch has ended.
                         proc.Start();
                         // Der skal være sikkert at filen er skreven til før den slettes
-                        c_.Delay(2000);
+                        proc.WaitForExit();
                         File.Delete(batchFilePath);
                     }
                     catch (Exception)
@@ -290,9 +294,9 @@ namespace ToolboxGui
             {
                 ip = Clipboard.GetText();
             }
-            // Only clipboard text starting with "IP :" is used; everything after the first 16
-            // characters is trimmed and decrypted for the hint.
-            if (ip.StartsWith("IP :"))
+            // Only clipboard text starting with "IP :" and longer than 16 characters is used;
+            // everything after the first 16 characters is trimmed and decrypted for the hint.
+            if (ip.StartsWith("IP :") && ip.Length > 16)
             {
                 ip = (ip.Substring(16).Trim()).Decrypt("<IP_DECRYPT_KEY>");
                 Controlz.SetControlHint(toolTip1, pictureBox1, ip);

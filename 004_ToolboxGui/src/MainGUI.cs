@@ -285,6 +285,8 @@ namespace ToolboxGui
                     Utilz.c_.bugreportIP = Utilz.EncDec.Encrypt(Utilz.MyIP.IP(), "IP_ENCRYPTION_KEY_PLACEHOLDER");
 
                 });
+                // The catch below does not see a failure inside the task; it is logged when the task ends.
+                x.ContinueWith(t => ToolboxLog.LogToolBoxError(Utilz.c_.Log_Exception("Toolbox", t.Exception.InnerException), ToolboxLog.LogType.Catch), TaskContinuationOptions.OnlyOnFaulted);
             }
 
             catch (Exception e)

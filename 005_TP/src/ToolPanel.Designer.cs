@@ -24,7 +24,8 @@ namespace TP
             this.DownloadPicture = new System.Windows.Forms.PictureBox();
             this.installed_lbl = new System.Windows.Forms.Label();
             this.ToolPanel_PicBox = new System.Windows.Forms.PictureBox();
-            this.toolTip1 = new System.Windows.Forms.ToolTip();
+            this.components = new System.ComponentModel.Container();
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.updates = new Notification();
             this.messages = new Notification();
             this.ToolPanel_BblLOPnl.SuspendLayout();

@@ -21,7 +21,7 @@ namespace TP
         public event ToolPanelEvent ToolPanelUpdateClickedEvent;
         public event ToolPanelEvent ToolPanelNotificationChangedEvent;
 
-        private BorderStyle BorderStyleOriginal;
+        private BorderStyle BorderStyleOriginal = BorderStyle.FixedSingle;
         private Color labelBackColor = Color.AliceBlue;
         private Color labelForeColor = Color.AliceBlue;
 
@@ -299,6 +299,7 @@ namespace TP
                 // This call blocks until the list is closed. The change event is raised afterwards
                 // whether or not anything was read.
                 selectionListForm.ShowDialog();
+                selectionListForm.Dispose();
                 OnToolPanelNotificationChanged();
             }
             else
@@ -337,7 +338,9 @@ namespace TP
             if (File.Exists(ImageFile))
             {
                 this.DownloadPicture.SizeMode = _SizeMode;
+                Image oldImage = this.DownloadPicture.Image;
                 this.DownloadPicture.Image = Controlz.LoadBitmap(ImageFile);
+                oldImage?.Dispose();
                 this.Invalidate(true);
                 this.DownloadPicture.Visible = true;
             }

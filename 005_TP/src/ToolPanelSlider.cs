@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Toolbox;
 
@@ -193,7 +194,7 @@ namespace TP
 
         /// <summary>
         /// Handlers are detached before the tiles are removed so removed tiles no longer call back
-        /// into this slider.
+        /// into this slider; the removed tiles are disposed.
         /// </summary>
         public void clear()
         {
@@ -220,7 +221,9 @@ namespace TP
             }
             try
             {
+                var tiles = flowLayout_pnl.Controls.Cast<Control>().ToList();
                 flowLayout_pnl.Controls.Clear();
+                tiles.ForEach(tile => tile.Dispose());
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
             }
