@@ -69,7 +69,7 @@ namespace Utilz
             if (Back < 1) { return ""; }
             if (found)
             {
-                string FOLDERNAME = Directory.GetParent(filepath).ToString(); // fild/mappe    
+                string FOLDERNAME = Directory.GetParent(filepath.RemoveTrailingSlash()).ToString(); // fild/mappe    
                 if (Back == 1)
                 {
                     // The trailing separator makes GetParent return the folder itself, so Name is
@@ -113,12 +113,12 @@ namespace Utilz
             if (Back < 1) { return ""; }
             if (found)
             {
-                string FOLDERNAME = Directory.GetParent(filepath).ToString(); // fild/mappe    
+                string FOLDERNAME = Directory.GetParent(filepath.RemoveTrailingSlash()).ToString(); // fild/mappe    
                 if (Back == 1)
                 {
-                    // This variant takes the name with Path.GetFileNameWithoutExtension, so a
-                    // folder named "v1.2" comes back as "v1".
-                    if (NameOnly) { return Path.GetFileNameWithoutExtension(FOLDERNAME); }; //Navn på mappen hvor filen ligger/parent
+                    // This variant takes the name with Path.GetFileName, so a folder named "v1.2"
+                    // keeps its dot.
+                    if (NameOnly) { return Path.GetFileName(FOLDERNAME); }; //Navn på mappen hvor filen ligger/parent
 
                     return FOLDERNAME;  //Hele stien til mappen hvor filen ligger 
                 }
@@ -135,7 +135,7 @@ namespace Utilz
                     }
                 }
 
-                if (NameOnly) { return Path.GetFileNameWithoutExtension(FOLDERNAME); }; //Navn på mappen hvor filen ligger/parent
+                if (NameOnly) { return Path.GetFileName(FOLDERNAME); }; //Navn på mappen hvor filen ligger/parent
 
                 return FOLDERNAME;  //Hele stien til mappen hvor filen ligger 
             }
@@ -156,12 +156,12 @@ namespace Utilz
                 try
                 {
                     // When returnPath is set, the path is rebuilt as folder + "\" + name without
-                    // extension: "C:\x\a.txt" gives "C:\x\a".
+                    // extension: "C:\x\a.txt" gives "C:\x\a"; a bare "a.txt" gives "a".
                     string dirname = Path.GetDirectoryName(Filename);
                     string tmpString = Path.GetFileNameWithoutExtension(Filename);
                     if (returnPath)
                     {
-                        return dirname + "\\" + tmpString;
+                        return dirname == "" ? tmpString : dirname + "\\" + tmpString;
                     }
                     else
                     {
@@ -212,7 +212,7 @@ namespace Utilz
                             break;
                         }
                     }
-                    if (I == 999)
+                    if (!Ok)
                     {
                         Info("w", "Mere end 1000 foldere omdøbt fra : " + NewFoldername + "\n Guid anvendes som unikt navn..!");
                     }
@@ -269,19 +269,17 @@ namespace Utilz
             IPGlobalProperties computerProperties = IPGlobalProperties.GetIPGlobalProperties();
             NetworkInterface[] nics = NetworkInterface.GetAllNetworkInterfaces();
 
-            // The text is joined with "+", so "{0}" and "{1}" stay literally in the log and are
-            // never filled in.
-            Log("Interface information for {0}.{1}     " + computerProperties.HostName + " - " + computerProperties.DomainName);
+            Log(String.Format("Interface information for {0}.{1}     ", computerProperties.HostName, computerProperties.DomainName));
             foreach (NetworkInterface adapter in nics)
             {
                 adapter.GetIPProperties();
 
                 Log(adapter.Description);
                 Log(String.Empty.PadLeft(adapter.Description.Length, '='));
-                Log("  Interface type .......................... : {0}" + adapter.NetworkInterfaceType);
-                Log("  Physical Address ........................ : {0}" + adapter.GetPhysicalAddress());
-                Log("  Is receive only.......................... : {0}" + adapter.IsReceiveOnly);
-                Log("  Multicast................................ : {0}" + adapter.SupportsMulticast);
+                Log(String.Format("  Interface type .......................... : {0}", adapter.NetworkInterfaceType));
+                Log(String.Format("  Physical Address ........................ : {0}", adapter.GetPhysicalAddress()));
+                Log(String.Format("  Is receive only.......................... : {0}", adapter.IsReceiveOnly));
+                Log(String.Format("  Multicast................................ : {0}", adapter.SupportsMulticast));
                 Log("");
             }
         }
@@ -391,8 +389,8 @@ namespace Utilz
                         SL.Add(String.Format("    Key: {0,-20}      Value: {1}", "'" + item.Key.ToString() + "'", item.Value));
                     }
                 }
-                // E.Source can be null; calling ToString on it then throws from inside the logger.
-                SL.Add("Source : " + E.Source.ToString());
+                // E.Source can be null, for an exception that was never thrown.
+                SL.Add("Source : " + E.Source?.ToString());
                 SL.Add("StackTrace : " + E.StackTrace);
                 SL.Add("TargetSite : " + E.TargetSite);
                 SL.Add("");
@@ -467,6 +465,7 @@ namespace Utilz
                         SL.Add(Cpro);
                     }
                 }
+                process.Dispose();
 
 
             }
@@ -573,26 +572,28 @@ namespace Utilz
                 }
                 // AppendText creates the file if it is missing. Any I/O error is swallowed, so
                 // logging never throws to the caller.
-                StreamWriter stream = File.AppendText(ExeFilename);
-                if (_BoolTimeDate)
+                using (StreamWriter stream = File.AppendText(ExeFilename))
                 {
-                    stream.Write("\r\nLog Entry : ");
+                    if (_BoolTimeDate)
+                    {
+                        stream.Write("\r\nLog Entry : ");
 
-                    stream.WriteLine("{0} {1}", DateTime.Now.ToLongTimeString(), DateTime.Now.ToLongDateString());
-                    stream.WriteLine("  :{0}", STR);
-                    stream.WriteLine("-------------------------------");
+                        stream.WriteLine("{0} {1}", DateTime.Now.ToLongTimeString(), DateTime.Now.ToLongDateString());
+                        stream.WriteLine("  :{0}", STR);
+                        stream.WriteLine("-------------------------------");
+                    }
+                    else
+                    {
+                        stream.WriteLine(STR);
+                    }
+
+                    // Update the underlying file.
+
+                    stream.Flush();
+                    // The using also closes the stream when a write throws, so the file is not
+                    // left locked.
+                    stream.Close();
                 }
-                else
-                {
-                    stream.WriteLine(STR);
-                }
-
-                // Update the underlying file.
-
-                stream.Flush();
-                // If a write throws before this point, the stream is left open until it is garbage
-                // collected, which can keep the file locked.
-                stream.Close();
             }
 
             catch (Exception)

@@ -131,10 +131,10 @@ namespace Utilz
             {
                 _richTextBox.Lines = _richTextBox.Lines.Select(line => line.Contains(_Searchtext) ? _ReplaceLineWith : line).ToArray();
                 // A blank replacement empties matching lines, and these are then removed. Any
-                // lines that were already empty are removed as well.
+                // lines that were already empty or blank are removed as well.
                 if (_ReplaceLineWith.Trim() == "")
                 {
-                    _richTextBox.Lines = _richTextBox.Lines.Where(line => line != "").ToArray();
+                    _richTextBox.Lines = _richTextBox.Lines.Where(line => line.Trim() != "").ToArray();
                 }
             }
         }

@@ -35,6 +35,7 @@ namespace Utilz
                     process.CloseMainWindow();
 
                 result = true;
+                process.Dispose();
             }
             if (result)
                 c_.Delay(2000);
@@ -82,7 +83,7 @@ namespace Utilz
             if (Max > WindowTitel.Length)
                 Max = WindowTitel.Length;
             WindowTitel = WindowTitel.Substring(0, Max).ToUpper();
-            return System.Diagnostics.Process.GetProcesses().Where(process => process.ProcessName.ToUpper().Contains(WindowTitel)).Count() > 0;
+            return System.Diagnostics.Process.GetProcesses().Where(process => process.MainWindowTitle.ToUpper().Contains(WindowTitel)).Count() > 0;
 
         }
 

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Schema;
@@ -242,10 +243,8 @@ namespace Utilz
                 LST.LoadFromFile(_Xml, false, System.Text.Encoding.GetEncoding(1252), -1);
 
                 row1 = LST.Lines(0);
-                // Only the lower- and upper-case spellings of ISO-8859-1 are replaced. Other
-                // ISO-8859 parts, or mixed case, trigger the rewrite but keep their declaration.
-                row1 = row1.Replace("ISO-8859-1", "utf-8");
-                row1 = row1.Replace("iso-8859-1", "utf-8");
+                // Any ISO-8859 part, in any case, is declared as utf-8, as the file is rewritten.
+                row1 = Regex.Replace(row1, "ISO-8859-[0-9]+", "utf-8", RegexOptions.IgnoreCase);
                 LST.Lines(0, row1);
 
                 LST.SaveToFile(_Xml, System.Text.Encoding.UTF8, false);

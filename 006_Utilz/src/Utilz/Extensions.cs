@@ -118,6 +118,8 @@ namespace Utilz
        /// <param name="filename"></param>
       public static void SaveTreeNodes(this TreeNodeCollection nodes, string filename, string password = "")
        {
+           // The nodes' own tags are put back after the save, which stores TreeNodeInfo tags.
+           var tags = nodes.Cast<TreeNode>().SelectMany(n => n.GetAllNodes()).ToDictionary(n => n, n => n.Tag);
            try
            {
                BinaryFormatter bf = new BinaryFormatter();
@@ -137,7 +139,11 @@ namespace Utilz
                ms.Dispose();
                GC.Collect();
            }
-           catch (Exception ) { }
+           finally
+           {
+               foreach (var tag in tags)
+                   tag.Key.Tag = tag.Value;
+           }
        }
 
        public static void SaveTree(this TreeView tree, string filename, string password = "")
@@ -146,32 +152,30 @@ namespace Utilz
        }
        public static void LoadTree(this TreeView tree, string filename, string password = "")
        {
+           TreeNode[] nodes = LoadTree(filename, password);
            tree.Nodes.Clear();
-           tree.Nodes.AddRange(LoadTree(filename, password));
+           tree.Nodes.AddRange(nodes);
        }
  
        public static TreeNode[] LoadTree(string filename, string password = "")
        {
            TreeNode[] nodes = new TreeNode[0];
-           try
-           {
-               byte[] sByte;
-               if (password == "")
-                   sByte = Compression.DecompressBytes(System.IO.File.ReadAllBytes(filename), "");
-               else
-                   sByte = Compression.DecompressBytes(EncDec.Decrypt(System.IO.File.ReadAllBytes(filename), password), "");
+           // A missing or unreadable file, or a wrong password, throws to the caller.
+           byte[] sByte;
+           if (password == "")
+               sByte = Compression.DecompressBytes(System.IO.File.ReadAllBytes(filename), "");
+           else
+               sByte = Compression.DecompressBytes(EncDec.Decrypt(System.IO.File.ReadAllBytes(filename), password), "");
 
-               MemoryStream ms = new MemoryStream(sByte);
-               VersionDeserializer bi = new VersionDeserializer();
-               BinaryFormatter bf = new BinaryFormatter();
-               bf.Binder = bi;
-               nodes = ((IEnumerable<TreeNode>)bf.Deserialize(ms)).ToArray();
-               GetImageIndexTagInfo(ref nodes);
-               ms.Dispose();
-               password = Guid.NewGuid().ToString();
-               GC.Collect();
-           }
-           catch (Exception) { }
+           MemoryStream ms = new MemoryStream(sByte);
+           VersionDeserializer bi = new VersionDeserializer();
+           BinaryFormatter bf = new BinaryFormatter();
+           bf.Binder = bi;
+           nodes = ((IEnumerable<TreeNode>)bf.Deserialize(ms)).ToArray();
+           GetImageIndexTagInfo(ref nodes);
+           ms.Dispose();
+           password = Guid.NewGuid().ToString();
+           GC.Collect();
            return nodes;
 
        }

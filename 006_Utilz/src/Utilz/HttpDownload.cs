@@ -81,7 +81,7 @@ namespace Utilz
                 {
 
                     var url = new Uri(this.WWWAdress);
-                    _domain = url.Authority;
+                    _domain = url.Host;
 
                 }
                 catch (Exception)
@@ -185,8 +185,8 @@ namespace Utilz
             if (File.Exists(_localAdress))
             {
                 // Clears read-only and other attributes first, because File.Delete refuses a
-                // read-only file. If the delete fails, the old file stays and can make the result
-                // below look like success.
+                // read-only file. If the delete fails, the old file stays, so nothing is
+                // downloaded and the result is false.
                 try
                 {
                     File.SetAttributes(_localAdress, FileAttributes.Normal);
@@ -197,6 +197,7 @@ namespace Utilz
                 {
                     c_.Log(ex.Message);
                     c_.Info(ex.Message);
+                    return false;
                 }
 
 
@@ -205,8 +206,8 @@ namespace Utilz
             try
             {
                 // Nothing is downloaded when the target folder does not exist. The result then
-                // depends only on whether the file exists.
-                if (Directory.Exists(Path.GetDirectoryName(_localAdress)))
+                // depends only on whether the file exists. A bare file name is in the current folder.
+                if (Directory.Exists(Path.GetDirectoryName(Path.GetFullPath(_localAdress))))
                 {
                     // Https addresses use WebClient with TLS 1.2 forced. All other addresses go
                     // through the VisualBasic network helper.
@@ -257,15 +258,17 @@ namespace Utilz
             try
             {
 
-                var ping = new Ping();
-                // Waits at most 3000 ms for a reply.
-                var reply = ping.Send(domain, 3000);
-                if (reply.Status != IPStatus.Success)
+                using (var ping = new Ping())
                 {
-                    return false;
+                    // Waits at most 3000 ms for a reply.
+                    var reply = ping.Send(domain, 3000);
+                    if (reply.Status != IPStatus.Success)
+                    {
+                        return false;
 
+                    }
+                    return true;
                 }
-                return true;
 
             }
             catch (Exception)

@@ -118,8 +118,8 @@ namespace Utilz
         }
         public void Run()
         {
-            // Opens the file only when FilName is set. Process.Start on a file path opens it with
-            // its associated program.
+            // Opens the file only when FilName is set and the save worked. Process.Start on a file
+            // path opens it with its associated program.
             if (this.SaveToFile())
             {
                 Process.Start(this.FilName);
@@ -199,12 +199,14 @@ namespace Utilz
                     {
                         sectionindex = i;
                         cur = i;
+                        found = true;
                         break;
                     }
                 }
-                //if last entry then return
-                if (sectionindex == max - 1)
+                //if no such section or last entry then return
+                if (!found || sectionindex == max - 1)
                     return defaultReturnValue;
+                found = false;
                 onlysection = true;
             }
             
@@ -324,7 +326,7 @@ namespace Utilz
             {
                 // cur equals max when the scan ran off the end, so the pair is appended. This
                 // covers a newly added section and a key not found without a section.
-                if(sectionindex==max-1 || cur == max)
+                if(cur == max)
                 {
                     Add(key + KeyValueSeparator + value);
                 }
@@ -415,7 +417,7 @@ namespace Utilz
             _text = "";
 
             // linietekst start søgning i forward retning
-            if (_direction == SearchDirection.forward && _Fromindex != -1 && _Fromindex < this.Count - 1)
+            if (_direction == SearchDirection.forward && _Fromindex != -1 && _Fromindex < this.Count)
             {
                 for (int i = _Fromindex; i < this.Count; i++)
                 {
@@ -431,9 +433,9 @@ namespace Utilz
             }
 
             //linietekst start søgning i backward
-            if (_direction == SearchDirection.backward && _Fromindex > 0 && _Fromindex <= this.Count - 1)
+            if (_direction == SearchDirection.backward && _Fromindex >= 0 && _Fromindex <= this.Count - 1)
             {
-                for (int i = _Fromindex; i > 0; i--)
+                for (int i = _Fromindex; i >= 0; i--)
                 {
                     if (this[i].Contains(_TextToFind))
                     {
@@ -529,8 +531,7 @@ namespace Utilz
         {
             if (filname != "")
             {
-                this.SaveToFile(this.filname, System.Text.Encoding.UTF8, false);
-                return true;
+                return this.SaveToFile(this.filname, System.Text.Encoding.UTF8, false);
             }
             else
             {
@@ -552,7 +553,7 @@ namespace Utilz
 
 
 
-        public void SaveToFile(string _fil, System.Text.Encoding _Enc, bool _Append = false)
+        public bool SaveToFile(string _fil, System.Text.Encoding _Enc, bool _Append = false)
         {
             // An empty name falls back to FilName, then to _Tempfil.nil under c_.Appdir.
             if (_fil == "" && filname != "")
@@ -601,18 +602,19 @@ namespace Utilz
                     // This is set after any attempt that did not throw, including the refused
                     // encrypted append, so later SaveToFile() calls reuse this path.
                     FilName = _name;
+                    return true;
                 }
                 catch
                 {
-                    // Write errors are only logged to the console. Callers get no exception and
-                    // FilName keeps its old value.
+                    // Write errors are only logged to the console. Callers get false, no exception,
+                    // and FilName keeps its old value.
                     Console.WriteLine("kunne ikke skrive til fil..");
 
                 }
             }
 
 
-
+            return false;
         }
 
 
@@ -665,7 +667,11 @@ namespace Utilz
                         if (key == null)
                             this.AddRange(File.ReadAllLines(_fil, _Enc)); // Read all lines in file, and add to mystringlist
                         else
-                            this.Text += _Enc.GetString(Compression.DecompressBytes(File.ReadAllBytes(_fil), GetSecureKey()));
+                        {
+                            // The saved text ends with a line break, which is not one more line.
+                            string text = this.Text + _Enc.GetString(Compression.DecompressBytes(File.ReadAllBytes(_fil), GetSecureKey()));
+                            this.Text = text.EndsWith("\r\n") ? text.Substring(0, text.Length - 2) : text;
+                        }
                     }
                     else 
                     {
@@ -738,10 +744,11 @@ namespace Utilz
 
                     if (cur == max) break;
                     sl = new TStringlist();
-                    // Without includeFromTo the start line is skipped; with it the collect loop
-                    // below adds the start line itself.
-                    if (!includeFromTo)
-                        cur++;
+                    // The start line is kept only with includeFromTo, and is passed before the end
+                    // marker is looked for, so a start marker equal to the end marker is no end.
+                    if (includeFromTo)
+                        sl.Add(this[cur]);
+                    cur++;
                     {
                         if (UseStartsWith)
                         {

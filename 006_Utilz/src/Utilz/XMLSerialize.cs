@@ -64,8 +64,12 @@ namespace Utilz
         /// </summary>        
         public static void SerializeObjectToFile<T>(T obj, string filePath)
         {
-            // Keeps namespaces and the declaration, so the file stays a full XML document.
-            File.WriteAllText(filePath, SerializeObject<T>(obj, false, false));
+            // Keeps namespaces and the declaration, so the file stays a full XML document. An
+            // object that cannot be serialized leaves the file as it was.
+            var xmlString = SerializeObject<T>(obj, false, false);
+            if (xmlString == string.Empty)
+                throw new InvalidOperationException("Kunne ikke serialisere " + typeof(T).Name);
+            File.WriteAllText(filePath, xmlString);
         }
 
         /// <summary>

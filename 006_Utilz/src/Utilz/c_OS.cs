@@ -21,6 +21,7 @@ namespace Utilz
                     {
                         string[] version = queryObj["Version"].ToString().Split(new char[] { '.' });
                         w6431 = version[0] + "." + version[1];
+                        queryObj.Dispose();
                     }
                 }
             }
@@ -28,6 +29,7 @@ namespace Utilz
             {
                 w6431 = Environment.OSVersion.Version.Major.ToString() + "." + Environment.OSVersion.Version.Minor.ToString();
             }
+            _Wmi_result.Dispose();
             return w6431;
         }
         public static bool isWIN7()
@@ -58,9 +60,10 @@ namespace Utilz
             using (Microsoft.Win32.RegistryKey uninstallKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(
             "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false))
             {
-                foreach (String skName in uninstallKey.GetSubKeyNames())
+                foreach (String skName in uninstallKey?.GetSubKeyNames() ?? new String[0])
                 {
-                    temp = uninstallKey.OpenSubKey(skName).GetValue("DisplayName") as String;
+                    using (Microsoft.Win32.RegistryKey subKey = uninstallKey.OpenSubKey(skName))
+                        temp = subKey.GetValue("DisplayName") as String;
                     if (! String.IsNullOrEmpty(temp))
                         r.Add(temp.ToLower());
                 }
@@ -72,9 +75,10 @@ namespace Utilz
             using (Microsoft.Win32.RegistryKey uninstallKey = hklm.OpenSubKey(
                 "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false))
             {
-                foreach (String skName in uninstallKey.GetSubKeyNames())
+                foreach (String skName in uninstallKey?.GetSubKeyNames() ?? new String[0])
                 {
-                    temp = uninstallKey.OpenSubKey(skName).GetValue("DisplayName") as String;
+                    using (Microsoft.Win32.RegistryKey subKey = uninstallKey.OpenSubKey(skName))
+                        temp = subKey.GetValue("DisplayName") as String;
                     if (!String.IsNullOrEmpty(temp))
                         r.Add(temp.ToLower());
                 }
@@ -86,9 +90,10 @@ namespace Utilz
             using (Microsoft.Win32.RegistryKey uninstallKey = hklm.OpenSubKey(
                 "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false))
             {
-                foreach (String skName in uninstallKey.GetSubKeyNames())
+                foreach (String skName in uninstallKey?.GetSubKeyNames() ?? new String[0])
                 {
-                    temp = uninstallKey.OpenSubKey(skName).GetValue("DisplayName") as String;
+                    using (Microsoft.Win32.RegistryKey subKey = uninstallKey.OpenSubKey(skName))
+                        temp = subKey.GetValue("DisplayName") as String;
                     if (!String.IsNullOrEmpty(temp))
                         r.Add(temp.ToLower());
                 }
@@ -96,9 +101,10 @@ namespace Utilz
             using (Microsoft.Win32.RegistryKey uninstallKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(
             "SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false))
             {
-                foreach (String skName in uninstallKey.GetSubKeyNames())
+                foreach (String skName in uninstallKey?.GetSubKeyNames() ?? new String[0])
                 {
-                    temp = uninstallKey.OpenSubKey(skName).GetValue("DisplayName") as String;
+                    using (Microsoft.Win32.RegistryKey subKey = uninstallKey.OpenSubKey(skName))
+                        temp = subKey.GetValue("DisplayName") as String;
                     if (!String.IsNullOrEmpty(temp))
                         r.Add(temp.ToLower());
                 }

@@ -40,8 +40,9 @@ namespace Utilz.CommandLine
             foreach (string Txt in Args)
             {
                 // Look for new parameters (-,/ or --) and a
-                // possible enclosed value (=,:)
-                Parts = Spliter.Split(Txt, 3);
+                // possible enclosed value (=,:). A word without the prefix is a value, even
+                // when it holds a colon or equals sign, such as a drive path or an address.
+                Parts = Txt.StartsWith("-") || Txt.StartsWith("/") ? Spliter.Split(Txt, 3) : new string[] { Txt };
                 // A word with no prefix gives one part, a bare switch two parts, and a switch with
                 // an inline value three parts.
                 switch (Parts.Length)

@@ -54,9 +54,8 @@ namespace Utilz.IO.Pipes
                 string t = Encoding.UTF8.GetString(buffer, 0, buffer.Length);
                 t = t.Trim('\0');
 
-                // This throws when no handler is attached. The catch then also skips the re-listen
-                // below, and the server stops accepting.
-                PipeMessage(t);
+                // With no handler attached the message is dropped, and the server listens again.
+                PipeMessage?.Invoke(t);
 
                 // The old stream is closed and a new one is created for the next client, because
                 // the single allowed instance must be freed first.
