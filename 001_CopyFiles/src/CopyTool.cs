@@ -48,12 +48,8 @@ namespace CopyFiles
 
         static bool RenameFile(string CurrentFilename, string NewFilename, bool overrideIfExists = true)
         {
-            string TempFilename;
-
             if (!(File.Exists(CurrentFilename)))
                 return false;
-
-            TempFilename = Path.GetDirectoryName(CurrentFilename);
 
             // if DirectoryName of NewFile is not an Dir... make it so
             string TempNewStructure = Path.GetDirectoryName(NewFilename);
