@@ -194,10 +194,10 @@ namespace ToolboxControls
             TStringlist qmenuTxt = new TStringlist();
             qmenuTxt.LoadFromFile(TempFolderName + "Menu.nil");
 
-            string qmenunavnStr1 = qmenuTxt.ValueByKey("Menufilename", "");
-            if (qmenunavnStr1 != "" && IsPlainFileName(qmenunavnStr1))
+            string menuFilename = qmenuTxt.ValueByKey("Menufilename", "");
+            if (menuFilename != "" && IsPlainFileName(menuFilename))
             {
-                qmenunavn = qmenunavnStr1;
+                qmenunavn = menuFilename;
 
                 List<string> resultfiles = Toolboxen.collectToolboxFiles(TempFolderName, "ToolInfo.xml");
                 ToolInfo toolInfo_ = new ToolInfo();
@@ -233,7 +233,7 @@ namespace ToolboxControls
             }
             else
             {
-                c_.Info(TempFolderName + qmenunavnStr1 + " mangler.!");
+                c_.Info(TempFolderName + menuFilename + " mangler.!");
             }
 
             return toolsstatusok;
