@@ -111,8 +111,6 @@ namespace TP
         {
             if (Toolboxen.FindToolInfo(toolGUID, ToolsList) != null)
             {
-                ToolInfo selectedTool = new ToolInfo();
-
                 foreach (var con in flowLayout_pnl.Controls)
                 {
                     // Non-ToolPanel children are skipped rather than cast.
