@@ -82,7 +82,7 @@ namespace TP
                 }
                 // If the file is missing, the picture box keeps the image set by the designer.
                 if (File.Exists(imagePath))
-                    ToolPanel_PicBox.Image = (Image)Controlz.LoadBitmap(imagePath);
+                    ToolPanel_PicBox.Image = Controlz.LoadBitmap(imagePath);
 
                 installed_lbl.Visible = false;
 
