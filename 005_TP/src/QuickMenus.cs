@@ -90,7 +90,7 @@ namespace TP
         public bool LoadMenuFil(string MenuFile,bool _initToolboxInfo = true)
         {
             TStringlist qlist = new TStringlist();
-            bool e = false;
+            bool loaded = false;
 
             // The list is cleared before the file check, so a missing file leaves it empty and
             // returns false.
@@ -123,10 +123,10 @@ namespace TP
                     }
                 }
                 TPSlider.ToolsList = QuickMenuToolList;
-                e = true;
+                loaded = true;
             }
-            else { e = false; }
-            return e;
+            else { loaded = false; }
+            return loaded;
         }
 
        
