@@ -273,7 +273,7 @@ namespace ToolboxGui
                 // The online check and the IP lookup run off the UI thread. Until the task
                 // finishes, isOnline stays false, so an install that ends first falls back to the
                 // local index page.
-                Task x = Task.Run(() =>
+                Task onlineCheck = Task.Run(() =>
                 {
                     HttpDownload http1 = new HttpDownload();
                     http1.WWWAdress = System.Configuration.ConfigurationManager.AppSettings["OnlineCheckAddress"] ?? "8.8.8.8";
@@ -286,7 +286,7 @@ namespace ToolboxGui
 
                 });
                 // The catch below does not see a failure inside the task; it is logged when the task ends.
-                x.ContinueWith(t => ToolboxLog.LogToolBoxError(Utilz.c_.Log_Exception("Toolbox", t.Exception.InnerException), ToolboxLog.LogType.Catch), TaskContinuationOptions.OnlyOnFaulted);
+                onlineCheck.ContinueWith(t => ToolboxLog.LogToolBoxError(Utilz.c_.Log_Exception("Toolbox", t.Exception.InnerException), ToolboxLog.LogType.Catch), TaskContinuationOptions.OnlyOnFaulted);
             }
 
             catch (Exception e)
@@ -537,14 +537,14 @@ namespace ToolboxGui
             styleCurrentTool(currentTool);
 
             bool ToolIsInstalled = false;
-            string VersionInfo = "";
+            string ContactInfo = "";
             // The contact text is appended only when contacts is neither null nor empty. An
             // example label is "Navn: X    Kontakt: Y".
             if (currentTool.contacts != null && currentTool.contacts != "")
-                VersionInfo = "    Kontakt: " + currentTool.contacts;
+                ContactInfo = "    Kontakt: " + currentTool.contacts;
 
 
-            labelInfo.Text = "Navn: " + currentTool.toolName + VersionInfo;
+            labelInfo.Text = "Navn: " + currentTool.toolName + ContactInfo;
 
 
             toolTip1.SetToolTip(labelInfo, " Type: " + currentTool.toolType + "           GUID: " + currentTool.toolGUID);
@@ -779,14 +779,14 @@ namespace ToolboxGui
             if (toolPanelSliderAvailable.SelectedTool != null &&
                       toolPanelSliderAvailable.SelectedTool.installed == true)
             {
-                ToolInfo AI2 =
+                ToolInfo installedTool =
                     Toolbox.Toolboxen.FindToolInfo(toolPanelSliderAvailable.SelectedTool.toolGUID, Toolbox.Toolboxen.ToolsInstalled);
 
-                if (AI2 != null && e != null)
+                if (installedTool != null && e != null)
                 {
                     // e.toolInfo is replaced so startClientProgram gets the installed entry and
                     // not the available one. When e is null, nothing is started.
-                    e.toolInfo = AI2;
+                    e.toolInfo = installedTool;
                     startClientProgram(sender, e);
                 }
             }
