@@ -761,14 +761,14 @@ namespace ToolboxGui
 
         private void RenameToolName(ToolInfo _TInfo)
         {
-            ToolInfo _ToolInfoList = Toolboxen.FindToolInfo(_TInfo.toolGUID, Toolboxen.ToolsInstalled);
+            ToolInfo _installedTool = Toolboxen.FindToolInfo(_TInfo.toolGUID, Toolboxen.ToolsInstalled);
 
-            if (_ToolInfoList != null)
+            if (_installedTool != null)
             {
                 //Hvis det er en ekstern HTML, intern eller ekstern tool
-                if (!_ToolInfoList.nativeTool && !_ToolInfoList.interntTool)
+                if (!_installedTool.nativeTool && !_installedTool.interntTool)
                 {
-                    ToolboxControl.RenameTool(ref _ToolInfoList);
+                    ToolboxControl.RenameTool(ref _installedTool);
                     paintToolPanelSliders(true);
                     UpdateFromQMenu("");
 
@@ -914,9 +914,9 @@ namespace ToolboxGui
                 // Checked GUIDs not yet in the menu are appended, so existing tools keep their
                 // place and new ones go to the end. Then unchecked ones are dropped. Example: menu
                 // [A,B], checked [B,C] gives [A,B,C], then [B,C].
-                int statistics = _checked.Count;
+                int _count = _checked.Count;
                 //Tilføj dem der ikke er med
-                for (int i = 0; i < statistics; i++)
+                for (int i = 0; i < _count; i++)
                 {
                     if (_inMenu.IndexOf(_checked.Lines(i)) == -1)
                     {
@@ -926,8 +926,8 @@ namespace ToolboxGui
 
 
                 //Slet dem der er for meget
-                statistics = _inMenu.Count;
-                for (int i = 0; i < statistics; i++)
+                _count = _inMenu.Count;
+                for (int i = 0; i < _count; i++)
                 {
                     if (_checked.IndexOf(_inMenu.Lines(i)) != -1)
                     {
