@@ -804,8 +804,8 @@ namespace ToolboxGui
         {
             var r = Task.Run(() =>
             {
-                var l = Utilz.WMIX.GetWMIInfo("Win32_Product where name like 'Microsoft .NET Framework%'", "Version");
-                foreach (string s in l)
+                var versions = Utilz.WMIX.GetWMIInfo("Win32_Product where name like 'Microsoft .NET Framework%'", "Version");
+                foreach (string s in versions)
                 {
                     if (Version.TryParse(s, out Version version) && version >= new Version(MinVersion))
                     {

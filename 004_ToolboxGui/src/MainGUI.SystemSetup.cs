@@ -131,15 +131,15 @@ namespace ToolboxGui
                 var ie = registryKey.OpenSubKey(ieKey);
                 if (ie != null)
                 {
-                    object o = ie.GetValue(valueName);
+                    object version = ie.GetValue(valueName);
                     ie.Dispose();
-                    if (o != null)
+                    if (version != null)
                     {
-                        if (o.ToString().StartsWith("11."))     //<-- 11.789
+                        if (version.ToString().StartsWith("11."))     //<-- 11.789
                             return "9999";
-                        if (o.ToString().StartsWith("10."))     //<-- 10.789             
+                        if (version.ToString().StartsWith("10."))     //<-- 10.789             
                             return "9000";
-                        if (o.ToString().StartsWith("9."))      //<-- 9.789
+                        if (version.ToString().StartsWith("9."))      //<-- 9.789
                             return "9000";
                     }
                 }
@@ -383,8 +383,8 @@ namespace ToolboxGui
                 // Tools are removed before their folders are wiped.
                 foreach (var tool in Toolboxen.ToolsInstalled)
                 {
-                    ToolInfo mtn = tool;
-                    Toolboxen.DeleteTool(ref mtn, Toolboxen.ToolsInstalled, false);
+                    ToolInfo toolToDelete = tool;
+                    Toolboxen.DeleteTool(ref toolToDelete, Toolboxen.ToolsInstalled, false);
                 }
             }
             WipeFolder(ToolBoxFolders.installedTools);
