@@ -798,7 +798,7 @@ namespace ToolboxGui
 
             QuickMtoolPanelSlider.init();
             labelHeaderQuickMenu.Text = "Menu : " + quickMenu.menufil;
-            (QuickMtoolPanelSlider as Control).BackgroundImage = null;
+            QuickMtoolPanelSlider.BackgroundImage = null;
         }
 
 
