@@ -802,7 +802,7 @@ namespace ToolboxGui
 
         private void CheckDotNETVersion(string MinVersion)
         {
-            var r = Task.Run(() =>
+            Task.Run(() =>
             {
                 var versions = Utilz.WMIX.GetWMIInfo("Win32_Product where name like 'Microsoft .NET Framework%'", "Version");
                 foreach (string s in versions)
@@ -835,7 +835,7 @@ namespace ToolboxGui
             {
                 if (Toolboxen.DomainName.Contains("ELVAVAN"))
                 {
-                    var r = Task.Run(() =>
+                    Task.Run(() =>
                     {
 
                         HttpDownload downloader = new HttpDownload(null);
