@@ -321,7 +321,7 @@ namespace ToolboxGui
             // =======================
             toolPanelSliderInstalled.toolPanelSliderDoubleClickedEvent += startClientProgram;
             // A double-click on an installed tool starts it, while a double-click on an available
-            // tool (see 311) installs it.
+            // tool (installProgram, below) installs it.
             toolPanelSliderInstalled.toolPanelSliderClickedEvent += setCurrentTool;
             toolPanelSliderInstalled.toolPanelSliderUpdateClickedEvent += updateCurrentTool;
             toolPanelSliderInstalled.toolPanelSliderMouseEnterToolEvent += mouseEnterToolpanel;
@@ -439,7 +439,7 @@ namespace ToolboxGui
             {
 
                 #region Coolitems
-                // This animation goes on the selected installed panel, and the check at 444 hides
+                // This animation goes on the selected installed panel, and the check at the end hides
                 // it again whether or not the user agreed to update.
                 if (Toolbox.ToolboxSettings.CoolStuff && toolPanelSliderInstalled.ToolPanelSeleted != null)
                 {
@@ -668,7 +668,7 @@ namespace ToolboxGui
                 switch (result)
                 {
                     case DialogResult.Yes:
-                        // The download icon is cleared again at 627 whatever InstallTool returns.
+                        // The download icon is cleared again after InstallTool, whatever it returns.
                         toolPanelSliderAvailable.ToolPanelSeleted.SetIconImage(ToolBoxFolders.images + "Down_32.png", System.Windows.Forms.PictureBoxSizeMode.CenterImage);
 
                         InfoBox.ShowFormx("Installerer " + toolPanelSliderAvailable.SelectedTool.toolName +
