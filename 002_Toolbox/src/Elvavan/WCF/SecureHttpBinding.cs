@@ -1,10 +1,10 @@
 using System;
 using System.ServiceModel.Channels;
-using ServiceModelBasicHttpBinding = System.ServiceModel.BasicHttpBinding;
+using System.ServiceModel;
 
 namespace Elvavan.WCF
 {
-    public class SecureHttpBinding : ServiceModelBasicHttpBinding
+    public class SecureHttpBinding : BasicHttpBinding
     {
         #region Public
 
