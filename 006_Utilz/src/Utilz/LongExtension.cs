@@ -4,13 +4,12 @@ namespace Utilz
 {
     public static class LongExtension
     {
-        public static string ToFileSize(this long name)
+        public static string ToFileSize(this long bytes)
         {
-            if (name == 0)
+            if (bytes == 0)
             {
                 return "0B";
             }
-            long bytes = name;
             string[] suf = { "B", "KB", "MB", "GB", "TB", "PB" }; //byte,kilo,Mega,Giga,Tera,Peta
             int place = Convert.ToInt32(Math.Floor(Math.Log(bytes, 1024)));
             double num = Math.Round(bytes / Math.Pow(1024, place), 1);
