@@ -94,8 +94,7 @@ namespace Utilz
         private static string UTF8ByteArrayToString(byte[] characters)
         {
             var encoding = new UTF8Encoding(false);
-            string constructedString = encoding.GetString(characters);
-            return constructedString;
+            return encoding.GetString(characters);
         }
 
         /// <summary>
@@ -104,8 +103,7 @@ namespace Utilz
         private static byte[] StringToUTF8ByteArray(string pXmlString)
         {
             var encoding = new UTF8Encoding();
-            var byteArray = encoding.GetBytes(pXmlString);
-            return byteArray;
+            return encoding.GetBytes(pXmlString);
         }
 
         private static string RemoveNamespacesFromXML(string xml)
