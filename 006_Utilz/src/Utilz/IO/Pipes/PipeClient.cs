@@ -86,7 +86,7 @@ namespace Utilz.IO.Pipes
 
                 // Throws TimeoutException when no server is listening within TimeOut ms. Only that
                 // exception is caught, so other errors reach the caller.
-                PipeClient.Connect(Convert.ToInt32(TimeOut));
+                PipeClient.Connect(TimeOut);
                 byte[] _buffer = Encoding.UTF8.GetBytes(SendStr);
                 PipeClient.BeginWrite(_buffer, 0, _buffer.Length, new AsyncCallback(AsyncSend), PipeClient);
 
