@@ -51,11 +51,11 @@ namespace Utilz.IO.Pipes
                 // part of the buffer.
                 byte[] buffer = new byte[255];
                 pipeServer.Read(buffer, 0, 255);
-                string t = Encoding.UTF8.GetString(buffer, 0, buffer.Length);
-                t = t.Trim('\0');
+                string message = Encoding.UTF8.GetString(buffer, 0, buffer.Length);
+                message = message.Trim('\0');
 
                 // With no handler attached the message is dropped, and the server listens again.
-                PipeMessage?.Invoke(t);
+                PipeMessage?.Invoke(message);
 
                 // The old stream is closed and a new one is created for the next client, because
                 // the single allowed instance must be freed first.
