@@ -12,11 +12,11 @@ namespace Utilz
         /// </summary>
         public bool WMIInfo(string _WMIFrom)
         {
-            TStringlist acceptable = WMIX.GetWMIInfo(_WMIFrom, "");
-            if (acceptable.Count > 0)
+            TStringlist lines = WMIX.GetWMIInfo(_WMIFrom, "");
+            if (lines.Count > 0)
             {
                 this.Clear();
-                foreach (string s in acceptable)
+                foreach (string s in lines)
                 {
                     Add(s);
                 }
