@@ -31,12 +31,12 @@ namespace Utilz
         /// <returns></returns>
         public static List<T> GetItemsList<T>(this  ComboBox cbox)
         {
-            List<T> wc1 = new List<T>();
+            List<T> items = new List<T>();
             foreach (T item in cbox.Items)
             {
-                wc1.Add(item);
+                items.Add(item);
             }
-            return wc1;
+            return items;
         }
 
 
