@@ -74,13 +74,13 @@ namespace Utilz
         }
         public static void CompressFile(string filename)
         {
-            byte[] firstByte = System.IO.File.ReadAllBytes(filename);
-            System.IO.File.WriteAllBytes(filename, CompressBytes(firstByte, ""));
+            byte[] fileBytes = System.IO.File.ReadAllBytes(filename);
+            System.IO.File.WriteAllBytes(filename, CompressBytes(fileBytes, ""));
         }
         public static void DecompressFile(string filename)
         {
-            byte[] firstByte = System.IO.File.ReadAllBytes(filename);
-            System.IO.File.WriteAllBytes(filename, DecompressBytes(firstByte, ""));
+            byte[] fileBytes = System.IO.File.ReadAllBytes(filename);
+            System.IO.File.WriteAllBytes(filename, DecompressBytes(fileBytes, ""));
         }
 
 
