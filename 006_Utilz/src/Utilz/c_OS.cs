@@ -9,7 +9,7 @@ namespace Utilz
     {
         public static string OSVersion()
         {
-            string w6431 = "";
+            string osVersion = "";
             ManagementObjectSearcher _Wmi_result =
                     new ManagementObjectSearcher("SELECT Caption, Version FROM Win32_OperatingSystem");
 
@@ -20,17 +20,17 @@ namespace Utilz
                     foreach (ManagementObject queryObj in _col)
                     {
                         string[] version = queryObj["Version"].ToString().Split(new char[] { '.' });
-                        w6431 = version[0] + "." + version[1];
+                        osVersion = version[0] + "." + version[1];
                         queryObj.Dispose();
                     }
                 }
             }
             catch
             {
-                w6431 = Environment.OSVersion.Version.Major.ToString() + "." + Environment.OSVersion.Version.Minor.ToString();
+                osVersion = Environment.OSVersion.Version.Major.ToString() + "." + Environment.OSVersion.Version.Minor.ToString();
             }
             _Wmi_result.Dispose();
-            return w6431;
+            return osVersion;
         }
         public static bool isWIN7()
         {
