@@ -55,17 +55,17 @@ namespace Utilz
 
         public static List<String> GetInstalledSoftwareList()
         {
-            List<String> r = new List<String>();
-            String temp;
+            List<String> names = new List<String>();
+            String displayName;
             using (Microsoft.Win32.RegistryKey uninstallKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(
             "SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall", false))
             {
                 foreach (String skName in uninstallKey?.GetSubKeyNames() ?? new String[0])
                 {
                     using (Microsoft.Win32.RegistryKey subKey = uninstallKey.OpenSubKey(skName))
-                        temp = subKey.GetValue("DisplayName") as String;
-                    if (! String.IsNullOrEmpty(temp))
-                        r.Add(temp.ToLower());
+                        displayName = subKey.GetValue("DisplayName") as String;
+                    if (! String.IsNullOrEmpty(displayName))
+                        names.Add(displayName.ToLower());
                 }
             }
 
@@ -78,9 +78,9 @@ namespace Utilz
                 foreach (String skName in uninstallKey?.GetSubKeyNames() ?? new String[0])
                 {
                     using (Microsoft.Win32.RegistryKey subKey = uninstallKey.OpenSubKey(skName))
-                        temp = subKey.GetValue("DisplayName") as String;
-                    if (!String.IsNullOrEmpty(temp))
-                        r.Add(temp.ToLower());
+                        displayName = subKey.GetValue("DisplayName") as String;
+                    if (!String.IsNullOrEmpty(displayName))
+                        names.Add(displayName.ToLower());
                 }
             }
 
@@ -93,9 +93,9 @@ namespace Utilz
                 foreach (String skName in uninstallKey?.GetSubKeyNames() ?? new String[0])
                 {
                     using (Microsoft.Win32.RegistryKey subKey = uninstallKey.OpenSubKey(skName))
-                        temp = subKey.GetValue("DisplayName") as String;
-                    if (!String.IsNullOrEmpty(temp))
-                        r.Add(temp.ToLower());
+                        displayName = subKey.GetValue("DisplayName") as String;
+                    if (!String.IsNullOrEmpty(displayName))
+                        names.Add(displayName.ToLower());
                 }
             }
             using (Microsoft.Win32.RegistryKey uninstallKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(
@@ -104,12 +104,12 @@ namespace Utilz
                 foreach (String skName in uninstallKey?.GetSubKeyNames() ?? new String[0])
                 {
                     using (Microsoft.Win32.RegistryKey subKey = uninstallKey.OpenSubKey(skName))
-                        temp = subKey.GetValue("DisplayName") as String;
-                    if (!String.IsNullOrEmpty(temp))
-                        r.Add(temp.ToLower());
+                        displayName = subKey.GetValue("DisplayName") as String;
+                    if (!String.IsNullOrEmpty(displayName))
+                        names.Add(displayName.ToLower());
                 }
             }
-            return r;
+            return names;
         }
     }
 }
