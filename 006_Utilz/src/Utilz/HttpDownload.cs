@@ -223,9 +223,9 @@ namespace Utilz
                                 client.DownloadFile(new Uri(_wwwAdress), _localAdress);
 
                             }
-                            catch (Exception e_1)
+                            catch (Exception ex)
                             {
-                                c_.Info(e_1.Message);
+                                c_.Info(ex.Message);
                             }
                         }
                     }
