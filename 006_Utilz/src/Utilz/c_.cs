@@ -557,22 +557,22 @@ namespace Utilz
         /// </summary>
         public static void Log_error(string _Errortext, string _fil, bool _BoolTimeDate)
         {
-            string ExeFilename = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+            string LogFilename = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
             string STR = _Errortext;
             try
             {
                 if ((_fil == ""))
                 {
                     _fil = "Logfil.nil";
-                    ExeFilename = ExeFilename + "\\" + _fil;
+                    LogFilename = LogFilename + "\\" + _fil;
                 }
                 else
                 {
-                    ExeFilename = _fil;
+                    LogFilename = _fil;
                 }
                 // AppendText creates the file if it is missing. Any I/O error is swallowed, so
                 // logging never throws to the caller.
-                using (StreamWriter stream = File.AppendText(ExeFilename))
+                using (StreamWriter stream = File.AppendText(LogFilename))
                 {
                     if (_BoolTimeDate)
                     {
