@@ -558,7 +558,6 @@ namespace Utilz
         public static void Log_error(string _Errortext, string _fil, bool _BoolTimeDate)
         {
             string LogFilename = Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-            string STR = _Errortext;
             try
             {
                 if ((_fil == ""))
@@ -579,12 +578,12 @@ namespace Utilz
                         stream.Write("\r\nLog Entry : ");
 
                         stream.WriteLine("{0} {1}", DateTime.Now.ToLongTimeString(), DateTime.Now.ToLongDateString());
-                        stream.WriteLine("  :{0}", STR);
+                        stream.WriteLine("  :{0}", _Errortext);
                         stream.WriteLine("-------------------------------");
                     }
                     else
                     {
-                        stream.WriteLine(STR);
+                        stream.WriteLine(_Errortext);
                     }
 
                     // Update the underlying file.
