@@ -22,10 +22,10 @@ namespace Utilz
         /// <returns></returns>
         public static int GetrichTextLinenum(ref RichTextBox _Textbox)
         {
-            int T = _Textbox.GetFirstCharIndexOfCurrentLine();        //Henter start-positionen på rækken med cursoren
+            int lineStart = _Textbox.GetFirstCharIndexOfCurrentLine();        //Henter start-positionen på rækken med cursoren
             // GetLineFromCharIndex is zero-based, so the result is one-based: a cursor on the
             // third line gives 3.
-            return _Textbox.GetLineFromCharIndex(T) + 1;              //finder det overordnede linienummer tilsvarende med 1 tillagt, da linienr starter ved 0
+            return _Textbox.GetLineFromCharIndex(lineStart) + 1;              //finder det overordnede linienummer tilsvarende med 1 tillagt, da linienr starter ved 0
         }
 
         /// <summary>
